@@ -1,4 +1,3 @@
-using InstrumentationDrawing.OriginalControls;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+namespace AnalysisMD {
 
 class dgvRowHeaderCell : DataGridViewRowHeaderCell
 {
@@ -52,4 +53,5 @@ public class DispDataGridView : DataGridView
         e.PaintParts &= ~DataGridViewPaintParts.Focus;
         base.OnRowPrePaint(e);
     }
+}
 }

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+namespace AnalysisMD {
 
 /// <summary>
 /// 入力バイト数を制限できる、テキストボックスを継承したクラスです
@@ -108,7 +109,7 @@ public class ExTextBox : TextBox {
     /// <param name="msg"></param>
     /// <param name="keyData"></param>
     /// <returns></returns>
-    protected override bool ProcessCmdKey(ref Message msg, Keys keyData) {
+    protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData) {
         // Ctrl+V and Shift+Insert are swallowed here when pasting is off; the context menu paste
         // goes through menu4_Click and is not blocked by this check.
         if (!m_isPaste) {
@@ -325,4 +326,5 @@ public class ExTextBox : TextBox {
 
         Select(0, Text.Length);
     }
+}
 }

@@ -6,9 +6,8 @@ using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using ADODB;
 using AnalysisMD.ds;
-using AnalysisMD.DataFrame;
+using dsLogDataTableAdapters = AnalysisMD.ds.dsLogDataTableAdapters;
 
 namespace AnalysisMD
 {

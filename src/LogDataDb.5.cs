@@ -1,4 +1,4 @@
-using BufferData;
+using static AnalysisMD.BufferData;
 using System;
 using System.Collections;
 using System.Data;

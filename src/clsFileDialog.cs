@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+namespace AnalysisMD {
 
 /// <summary>
 /// ファイルダイアログ
@@ -355,4 +356,5 @@ class clsPrintExe
     {
         m_Print.Print();
     }
+}
 }

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Data;
-using ADOX;
 
 using AnalysisMD.ctl;
 using AnalysisMD.ds;
-using ADODB;
 
 namespace AnalysisMD
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using AnalysisMD.ctl;
-using ADODB;
 using System.Drawing.Printing;
 using System.IO;
 

@@ -1,7 +1,5 @@
 using AnalysisMD.ctl;
 using AnalysisMD.ds;
-using QuickGraph.Collections;
-using Reporter;
 using System;
 using System.Data;
 using System.Collections;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.IO.Compression;
-using ADODB;
-using ADOX;
 using System.Reflection;
 using System.Xml.Serialization;
 using AnalysisMD.ctl;

@@ -4,10 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
-using SharedLibrary.AnalysisMD;
-using SQLite.DataAccess;
 using static AnalysisMD.BufferData;
-using static AnalysisMD.TreeUtil;
 using static Microsoft.VisualBasic.Strings;
 
 namespace AnalysisMD

@@ -1,5 +1,4 @@
 namespace AnalysisMD {
-    using McCommunication;
     using System;
     using System.Collections;
     using System.Data;
@@ -12,7 +11,6 @@ namespace AnalysisMD {
     using AnalysisMD;
     using Microsoft.VisualBasic;
     using System.Data.OleDb;
-    using ADODB;
 
     public partial class frmMenu : ctl.BaseForm {
         /// <summary>

@@ -137,7 +137,7 @@ namespace AnalysisMD
             /// </summary>
             /// <param name="m"></param>
             /// <returns></returns>
-            public bool PreFilterMessage(ref Message m)
+            public bool PreFilterMessage(ref System.Windows.Forms.Message m)
             {
                 // カーソル位置が変わった場合のみタイムアウトをリセットする
                 if (m.Msg == 512)       // 512 = WM_MOUSEMOVE

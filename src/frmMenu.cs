@@ -4,7 +4,6 @@ using System.Media;
 using System.Security.Principal;
 using System.Threading;
 using System.Windows.Forms;
-using Crypto;
 using System.Diagnostics;
 using System.Data.SqlClient;
 using System.Data.Sql;

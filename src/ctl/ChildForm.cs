@@ -14,7 +14,7 @@ namespace AnalysisMD.ctl
     /// </summary>
     public class ChildForm : Form
     {
-        protected Message m_msg = new Message();
+        protected AnalysisMD.Message m_msg = new AnalysisMD.Message();
         protected GlobalData m_data = new GlobalData();
         protected clsDebugLog m_debug = new clsDebugLog();
         protected DataBaseOperations m_mdbopr = new DataBaseOperations();

@@ -35,7 +35,7 @@ namespace AnalysisMD.uc
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle5 = new System.Windows.Forms.DataGridViewCellStyle();
             this.label3 = new System.Windows.Forms.Label();
-            this.dgvPoling = new AnalysisMD.uc.DispDataGridView();
+            this.dgvPoling = new AnalysisMD.DispDataGridView();
             this.colID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colNO = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.col送信器名 = new System.Windows.Forms.DataGridViewTextBoxColumn();

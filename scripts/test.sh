@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds the program and runs every test, starting what the tests need and stopping it afterwards.
+set -euo pipefail
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+log=$(mktemp)
+trap 'rm -f "$log"' EXIT
+dotnet build src/AnalysisMD.csproj -nologo -v q
+status=0
+xvfb-run -a dotnet test tests/AnalysisMD.Tests -nologo 2>&1 | tee "$log" || status=$?
+# vstest's summary, as the plain closing line
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\),.*/\2 passed, \1 failed/p' "$log" | tail -n 1
+exit $status
