@@ -4,8 +4,13 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 log=$(mktemp)
-trap 'rm -f "$log"' EXIT
+pids=()
+cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; rm -f "$log"; }
+trap cleanup EXIT
 dotnet build src/AnalysisMD.csproj -nologo -v q
+# mail server (Debian's aiosmtpd) keeping what it gets in a maildir the mail tests read
+/usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /tmp/analysismd-mail & pids+=($!)
+sleep 1
 status=0
 xvfb-run -a dotnet test tests/AnalysisMD.Tests -nologo 2>&1 | tee "$log" || status=$?
 # vstest's summary, as the plain closing line
