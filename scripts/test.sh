@@ -8,6 +8,7 @@ pids=()
 cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; rm -f "$log"; }
 trap cleanup EXIT
 dotnet build src/AnalysisMD.csproj -nologo -v q
+dotnet build stubs/SqlServer -c Release -nologo -v q
 # mail server (Debian's aiosmtpd) keeping what it gets in a maildir the mail tests read
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /tmp/analysismd-mail & pids+=($!)
 sleep 1
