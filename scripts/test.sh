@@ -9,6 +9,9 @@ cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; rm -f
 trap cleanup EXIT
 dotnet build src/AnalysisMD.csproj -nologo -v q
 dotnet build stubs/SqlServer -c Release -nologo -v q
+# Mono 6.8 opens a serial port only where the modem-line ioctls answer: the receiver stand-in's pty gets them from this shim
+gcc -shared -fPIC -O2 -o stubs/Receiver/ptyshim.so stubs/Receiver/ptyshim.c -ldl
+export LD_PRELOAD=$PWD/stubs/Receiver/ptyshim.so
 # mail server (Debian's aiosmtpd) keeping what it gets in a maildir the mail tests read
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /tmp/analysismd-mail & pids+=($!)
 sleep 1

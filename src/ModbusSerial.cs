@@ -215,7 +215,7 @@ namespace AnalysisMD
                     DataBits = 8;                        // データビットは8
                     StopBits = System.IO.Ports.StopBits.One; // ストップビットは1
                     Parity = System.IO.Ports.Parity.None;    // パリティなし
-                    DiscardNull = false;                 // ヌルバイトを受信するように変更
+                    try { DiscardNull = false; } catch (NotImplementedException) { } // ヌルバイトを受信するように変更(Monoは未実装で例外、既定値もfalse)
                     Open();
                     // Drops bytes queued before opening so the state machine starts on a fresh
                     // frame.
@@ -479,6 +479,17 @@ namespace AnalysisMD
             }
             catch (Exception)
             {
+            }
+        }
+
+        /// <summary>
+        /// 受信待ちのバイトを受信処理に渡す(MonoではDataReceivedが発生しないため、応答待ちから呼ぶ)
+        /// </summary>
+        public void ReadPending()
+        {
+            if (IsOpen && BytesToRead > 0)
+            {
+                serialModbus_DataReceived(this, null);
             }
         }
 
