@@ -129,7 +129,7 @@ namespace AnalysisMD
         /// </summary>
         private string DataDirectoryCheck(string _instance)
         {
-            string pathRoot = Path.GetPathRoot(Environment.SystemDirectory);
+            string pathRoot = Path.GetPathRoot(Environment.SystemDirectory + Path.DirectorySeparatorChar);
             string result = "C:\\Program Files\\Microsoft SQL Server\\MSSQL11." + _instance + "\\MSSQL\\DATA\\";
             string[] array = new string[] { "MSSQL11.", "MSSQL15.", "MSSQL14.", "MSSQL12.", "MSSQL10.", };
 

@@ -37,6 +37,29 @@ namespace AnalysisMD {
         }
 
         /// <summary>
+        /// MDBファイル作成
+        /// </summary>
+        /// <param name="dsn">ファイルパス</param>
+        public void Create(string dsn)
+        {
+            // ADOX is reached by its ProgID at run time, so no interop assembly is referenced.
+            // Where ADOX is not registered (any non-Windows system) this throws.
+            object catalog = System.Activator.CreateInstance(System.Type.GetTypeFromProgID("ADOX.Catalog", true));
+            try
+            {
+                // Create returns the open ADO connection to the new file; it is closed so the file
+                // is free for Connect.
+                object con = catalog.GetType().InvokeMember("Create", System.Reflection.BindingFlags.InvokeMethod, null, catalog, new object[] { Provider + dsn });
+                con.GetType().InvokeMember("Close", System.Reflection.BindingFlags.InvokeMethod, null, con, null);
+                FinalReleaseComObject(con);
+            }
+            finally
+            {
+                FinalReleaseComObject(catalog);
+            }
+        }
+
+        /// <summary>
         /// メモリ解放
         /// </summary>
         /// <param name="obj"></param>
