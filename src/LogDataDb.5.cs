@@ -748,12 +748,12 @@ namespace AnalysisMD
                 {
                     sr.Close();
                 }
-                // One node is reused for every transmitter. Its LogData lists must be cleared
-                // between transmitters, because they are only appended to here.
+                // One node is used for every transmitter. It is made new for each one, because its
+                // LogData lists are only appended to here.
                 ExTreeNode[] nodes = new ExTreeNode[1];
-                nodes[0] = new ExTreeNode();
                 for (int i = 0; i < ids.Count; i++)
                 {
+                    nodes[0] = new ExTreeNode();
                     // Rows are grouped by transmitter ID in the order their IDs first appeared in
                     // the file.
                     ds.dsLogData.結合データRow[] rows = (ds.dsLogData.結合データRow[])combi_tb.Select("送信器ID = '" + (ids[i]) + "'");
@@ -765,7 +765,7 @@ namespace AnalysisMD
                         nodes[0].Transmitter.ID = rows[rows.Length - 1].送信器ID;
                         nodes[0].LogData.ID = rows[rows.Length - 1].送信器ID;
                         nodes[0].LogData.Sampling.TotalSec = rows[rows.Length - 1].収録間隔;
-                        nodes[i].IsCollection = false;
+                        nodes[0].IsCollection = false;
                     }
                     bool isDivV = false;
                     for (int j = 0; j < rows.Length; j++)

@@ -63,6 +63,9 @@ namespace AnalysisMD.ds
             }
 
             protected void Set(object value, [CallerMemberName] string column = null) { this[column] = value; }
+
+            // NullValue が (Empty) の文字列列：DBNull を空文字列として読む
+            protected string Text([CallerMemberName] string column = null) { return this[column] as string ?? string.Empty; }
         }
 
         // 収録データ・結合データの列
@@ -144,8 +147,8 @@ namespace AnalysisMD.ds
             public int 送信器ID { get => Get<int>(); set => Set(value); }
             public string 送信器名称 { get => Get<string>(); set => Set(value); }
             public byte グループ番号 { get => Get<byte>(); set => Set(value); }
-            public string 単位1 { get => Get<string>(); set => Set(value); }
-            public string 単位2 { get => Get<string>(); set => Set(value); }
+            public string 単位1 { get => Text(); set => Set(value); }
+            public string 単位2 { get => Text(); set => Set(value); }
             public DateTime 最新日付 { get => Get<DateTime>(); set => Set(value); }
             public DateTime 最古日付 { get => Get<DateTime>(); set => Set(value); }
             public int 収録間隔 { get => Get<int>(); set => Set(value); }
