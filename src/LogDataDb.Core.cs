@@ -144,10 +144,13 @@ namespace AnalysisMD
             set { m_isDBTableCreate = value; }
         }
 
+        /// <summary>
+        /// 旧データベース(Access)からの移行は、そのファイルが有る時だけ行う
+        /// </summary>
         public bool IsMDBExist
         {
             get { return m_isMDBExist; }
-            set { m_isMDBExist = value; }
+            set { m_isMDBExist = value && File.Exists(m_data.PC.DEFAULT_SETTINGPATH + "/" + MDBFILENAME); }
         }
 
         /// <summary>

@@ -389,9 +389,6 @@ namespace AnalysisMD
                 // RootingTreeView.
                 TreeDrawLine(e, 47);//ライン描写
 
-                // The event's Graphics object is disposed after all three drawing steps, so none
-                // of them may draw after this point.
-                e.Graphics.Dispose();
                 treeNetwork.ResumeLayout(false);
             }
             catch (Exception ex)

@@ -48,7 +48,7 @@ namespace AnalysisMD.ds
         }
 
         /// <summary>
-        /// 型付き行の共通部分。プロパティ名と同じ名前の列を読み書きし、DBNull の列を型付きで読むと StrongTypingException
+        /// 型付き行の共通部分。プロパティ名と同じ名前の列を読み書きし、DBNull の列を型付きで読むと StrongTypingException(文字列列は空文字列)
         /// </summary>
         public abstract class TypedRow : DataRow
         {
@@ -57,15 +57,15 @@ namespace AnalysisMD.ds
             protected T Get<T>([CallerMemberName] string column = null)
             {
                 object value = this[column];
+                // 文字列列の NullValue は (Empty)：DBNull を空文字列として読む
+                if (value == DBNull.Value && typeof(T) == typeof(string))
+                    return (T)(object)string.Empty;
                 if (value == DBNull.Value)
                     throw new StrongTypingException("テーブル '" + Table.TableName + "' にある列 '" + column + "' の値は DBNull です。", null);
                 return (T)value;
             }
 
             protected void Set(object value, [CallerMemberName] string column = null) { this[column] = value; }
-
-            // NullValue が (Empty) の文字列列：DBNull を空文字列として読む
-            protected string Text([CallerMemberName] string column = null) { return this[column] as string ?? string.Empty; }
         }
 
         // 収録データ・結合データの列
@@ -147,8 +147,8 @@ namespace AnalysisMD.ds
             public int 送信器ID { get => Get<int>(); set => Set(value); }
             public string 送信器名称 { get => Get<string>(); set => Set(value); }
             public byte グループ番号 { get => Get<byte>(); set => Set(value); }
-            public string 単位1 { get => Text(); set => Set(value); }
-            public string 単位2 { get => Text(); set => Set(value); }
+            public string 単位1 { get => Get<string>(); set => Set(value); }
+            public string 単位2 { get => Get<string>(); set => Set(value); }
             public DateTime 最新日付 { get => Get<DateTime>(); set => Set(value); }
             public DateTime 最古日付 { get => Get<DateTime>(); set => Set(value); }
             public int 収録間隔 { get => Get<int>(); set => Set(value); }
