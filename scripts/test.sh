@@ -9,6 +9,8 @@ start_mail /tmp/analysismd-mail
 start_sql "$run/sql"
 sleep 1
 status=0
+# the program's settings folder (~/.config/JALVALOR/MDSeries8) of the tests, apart from the user's
+export XDG_CONFIG_HOME=$run/config
 xvfb-run -a dotnet test tests/AnalysisMD.Tests -nologo 2>&1 | tee "$run/test.log" || status=$?
 # vstest's summary, as the plain closing line
 sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\),.*/\2 passed, \1 failed/p' "$run/test.log" | tail -n 1
