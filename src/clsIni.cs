@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Text;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -75,6 +77,7 @@ public class clsIni
             sb.Capacity = 256;
             // Reads at most 255 characters; longer values come back cut short. A missing key or
             // file returns an empty string, not null.
+            if (s_managed) return ManagedRead(strSectionName, strKeyName, iniPath);
             GetPrivateProfileString(strSectionName, strKeyName, "", sb, sb.Capacity, iniPath);
             strValue = sb.ToString();
         }
@@ -103,7 +106,8 @@ public class clsIni
         {
             // The API's return value is not checked, so true means only that no exception was
             // thrown. A null key name removes the whole section, and a null value removes the key.
-            WritePrivateProfileString(strSectionName, strKeyName, strValue, iniPath);
+            if (s_managed) ManagedWrite(strSectionName, strKeyName, strValue, iniPath);
+            else WritePrivateProfileString(strSectionName, strKeyName, strValue, iniPath);
             flag = true;
         }
         catch (Exception e)
@@ -119,6 +123,7 @@ public class clsIni
     ///</summary>
     public string[] GetKeys(string section, string iniPath)
     {
+        if (s_managed) return ManagedKeys(section, iniPath);
         //バッファ
         byte[] buf = new byte[1024];
         //バッファに取得
@@ -138,5 +143,71 @@ public class clsIni
 
         //失敗したときはnullを返す
         return null;
+    }
+
+    // Mono (Linux) has no KERNEL32 profile functions: the same file is read and written here, with section and key
+    // names matched without case and names and values trimmed as those functions do.
+    private static readonly bool s_managed = Environment.OSVersion.Platform == PlatformID.Unix;
+
+    private static List<string> Lines(string path) { return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>(); }
+
+    private static string KeyOf(string line) { int k = line.IndexOf('='); return k < 0 ? null : line.Substring(0, k).Trim(); }
+
+    // the section's header line (-1 when absent) and the line after its last line
+    private static int Section(List<string> lines, string section, out int end)
+    {
+        int start = -1;
+        end = lines.Count;
+        for (int i = 0; i < lines.Count; i++)
+        {
+            string t = lines[i].Trim();
+            if (!t.StartsWith("[") || !t.EndsWith("]")) continue;
+            if (start >= 0) { end = i; break; }
+            if (string.Equals(t.Substring(1, t.Length - 2).Trim(), section.Trim(), StringComparison.OrdinalIgnoreCase)) start = i;
+        }
+        return start;
+    }
+
+    // the key's line in the section (-1 when absent)
+    private static int Key(List<string> lines, int start, int end, string key)
+    {
+        for (int i = start + 1; start >= 0 && i < end; i++)
+            if (string.Equals(KeyOf(lines[i]), key.Trim(), StringComparison.OrdinalIgnoreCase)) return i;
+        return -1;
+    }
+
+    private static string ManagedRead(string section, string key, string path)
+    {
+        List<string> lines = Lines(path);
+        int end, at = Key(lines, Section(lines, section, out end), end, key);
+        return at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
+    }
+
+    private static string[] ManagedKeys(string section, string path)
+    {
+        List<string> lines = Lines(path), keys = new List<string>();
+        int end;
+        for (int i = Section(lines, section, out end) + 1; i > 0 && i < end; i++)
+            if (KeyOf(lines[i]) != null) keys.Add(KeyOf(lines[i]));
+        return keys.Count > 0 ? keys.ToArray() : null;
+    }
+
+    private static void ManagedWrite(string section, string key, string value, string path)
+    {
+        List<string> lines = Lines(path);
+        int end, start = Section(lines, section, out end);
+        if (key == null)
+        {
+            if (start >= 0) lines.RemoveRange(start, end - start);
+        }
+        else
+        {
+            int at = Key(lines, start, end, key);
+            if (at >= 0 && value == null) lines.RemoveAt(at);
+            else if (at >= 0) lines[at] = key.Trim() + "=" + value.Trim();
+            else if (value != null && start >= 0) lines.Insert(end, key.Trim() + "=" + value.Trim());
+            else if (value != null) lines.AddRange(new[] { "[" + section.Trim() + "]", key.Trim() + "=" + value.Trim() });
+        }
+        File.WriteAllLines(path, lines);
     }
 }

@@ -350,4 +350,28 @@ namespace AnalysisMD.Tests
             Directory.Delete(dir, true);
         }
     }
+
+    // The encrypted settings file MD.enc. SettingData moves to the entry assembly's folder, which only the started
+    // program's domain has, so this runs beside the program.
+    public class SettingFileTests
+    {
+        [Fact]
+        public void EncryptedSettingsFileGivesThePCSettingsBack() => ProgramDomain.Run(() =>
+        {
+            using (new MenuWindow())
+            {
+                SettingData setting = new SettingData();
+                PCData pc = new PCData { IsWizard = false, AutoPort = false, SerialPort = "/tmp/md8-receiver", BaudRate = 19200, SmtpServer = "127.0.0.1", SmtpPort = 2525 };
+                pc.Mails[1].SendAddress = "watch@example.com";
+                pc.Mails[1].IsGroup3 = true;
+                setting.WritePCData(pc);
+                setting.WriteAutoLogTime(pc);    // as frmMenu's save follows it
+
+                PCData back = setting.ReadPCData();
+                Assert.False(back.IsWizard);
+                Assert.Equal(new object[] { false, "/tmp/md8-receiver", 19200, "127.0.0.1", 2525, "watch@example.com", true },
+                    new object[] { back.AutoPort, back.SerialPort, back.BaudRate, back.SmtpServer, back.SmtpPort, back.Mails[1].SendAddress, back.Mails[1].IsGroup3 });
+            }
+        });
+    }
 }

@@ -29,5 +29,67 @@ namespace AnalysisMD.Tests
                 Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "アプリケーションの終了"));
             }
         });
+
+        // The watch polls the receiver: an upper-upper limit below 220004's value (written as the transmitter settings
+        // form writes it; its own upper limit may or may not be crossed now) brings the alarm into the tree and 警報履歴.
+        [Fact]
+        public void WatchReadsAnAlarmIntoTheTreeAndTheHistory() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                var setting = new ExTreeNode();
+                Assert.True(com.TransmitterSettingRead(4, setting));
+                setting.Transmitter.GetChs()[0].HiHiChk = true;
+                setting.Transmitter.GetChs()[0].HiHiValue = -50;
+                Assert.True(com.TransmitterSettingWrite(4, setting));
+                TreeView tree = menu.Field<TreeView>("treeNetwork");
+                Assert.True(menu.Until(() => tree.Nodes[0].Nodes[0].Nodes.Cast<ExTreeNode>().Single(n => Id(n) == "220004").Info.WarningTypeCH1 == "上上限警報", 60));
+                Assert.True(menu.Until(() => MenuWindow.Count("SELECT COUNT(*) FROM 警報履歴 WHERE 送信器ID = @p0 AND CH1測定警報 = 3", 0x220004) == 1));
+            }
+        });
+
+        // 警報監視: stop and start again, with the texts and 操作履歴 rows; 受信器接点警報クリア turns the contact output off.
+        [Fact]
+        public void AlarmMonitoringStopsAndStartsAndTheContactAlarmClears() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                ToolStripMenuItem item = menu.Field<ToolStripMenuItem>("警報監視ToolStripMenuItem");
+                Control button = menu.Field<Control>("btnWarning");
+                foreach (var step in new[] { new[] { "警報監視開始", "警報監視停止中", "警報監視停止" }, new[] { "警報監視停止", "警報監視中", "警報監視開始" } })
+                {
+                    menu.Click("警報監視ToolStripMenuItem_Click");
+                    Assert.True(menu.Until(() => item.Text == step[0] && button.Text == step[1]));
+                    Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", step[2]));
+                }
+
+                // the receiver's contact output on (as the data-loss watch sets it); the watch enables the clear
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                var flag = new TotalFlag();
+                Assert.True(com.WarningAbnormalityOutput());
+                ToolStripMenuItem clear = menu.Field<ToolStripMenuItem>("受信器接点警報クリアToolStripMenuItem");
+                Assert.True(menu.Until(() => clear.Enabled));
+                menu.Click("警報出力クリアToolStripMenuItem_Click");
+                Assert.NotNull(menu.Answer("Yes"));
+                Assert.True(menu.Until(() => MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "受信器接点警報クリア") == 1));
+                Assert.True(com.ReceiverWarningRead(flag) && !flag.IsReceiverWarning);
+            }
+        });
+
+        // With a standard password set, Security.TimeOut minutes without input log out to frmLoginStandard.
+        [Fact]
+        public void InactivityLogsOutToTheLoginForm() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                GlobalData data = menu.Field<GlobalData>("m_data");
+                menu.Ui(() => { data.PC.Passward = "pass"; data.Security.TimeOut = 1; menu.Form.UserTimeOut = 60; return 0; });
+                frmLoginStandard login = menu.Open<frmLoginStandard>();
+                Assert.NotNull(login);
+                menu.Ui(() => { login.Close(); return 0; });
+                Assert.True(menu.Until(() => menu.Field<ToolStripMenuItem>("ログインアウトToolStripMenuItem").Text == "ログイン(&L)"));
+            }
+        });
     }
 }
