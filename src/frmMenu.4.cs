@@ -118,6 +118,7 @@ namespace AnalysisMD
                 {
                     no = lSsl.Count;
                 }
+                System.Diagnostics.Stopwatch _sw = System.Diagnostics.Stopwatch.StartNew();      // 接続時間(再試行を含む)
                 do
                 {
                     // Each attempt, including the first, waits 200 ms first, so three failed
@@ -145,6 +146,7 @@ namespace AnalysisMD
                     }
 
                 } while (strRet != string.Empty && sslcnt < no);
+                _conntime = _sw.ElapsedMilliseconds;
 
                 if (strRet != string.Empty)
                 {

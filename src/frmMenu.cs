@@ -596,6 +596,9 @@ namespace AnalysisMD
                 string ExePath = System.Environment.CurrentDirectory;
 
                 p.StartInfo.FileName = ExePath + @"/MD8App.pdf";                    //ファイル名
+                // Mono のシェル実行は文書を xdg-open に渡さないため、ファイルがあれば xdg-open で開く
+                if (Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(p.StartInfo.FileName))
+                { p.StartInfo.Arguments = "\"" + p.StartInfo.FileName + "\""; p.StartInfo.FileName = "xdg-open"; }
 
                 try
                 {

@@ -27,6 +27,8 @@ public partial class ucGraphRange : System.Windows.Forms.UserControl {
     }
 
     private void txtUp_Validated(object sender, EventArgs e) {
+        // 自動の間は空欄で無効(Mono は無効な欄も検証する)
+        if (chkAuto.Checked) return;
 
         // Works in units of the last displayed digit; with one decimal, 12.3 becomes 123.
         double TmpRatio = Math.Pow(10, txtLower.pDecimalLength);
@@ -68,6 +70,7 @@ public partial class ucGraphRange : System.Windows.Forms.UserControl {
     /// pMaxNum.
     /// </summary>
     private void txtLower_Validated(object sender, EventArgs e) {
+        if (chkAuto.Checked) return;
         double TmpRatio = Math.Pow(10, txtUp.pDecimalLength);
         double iIntUp = Convert.ToDouble(txtUp.Text) * TmpRatio;
         double iIntLow = Convert.ToDouble(txtLower.Text) * TmpRatio;

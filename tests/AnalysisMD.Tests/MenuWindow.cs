@@ -51,21 +51,26 @@ namespace AnalysisMD.Tests
         public frmMenu Form;
         readonly Thread m_ui;
 
-        public MenuWindow()
+        // fresh false: a restart on the database and settings folder the last start left;
+        // args: Program.Main's arguments (a system backup file to restore at start)
+        public MenuWindow(bool fresh = true, params string[] args)
         {
             string settings = new PCData().DEFAULT_SETTINGPATH.Replace('\\', '/');
-            if (Directory.Exists(settings)) Directory.Delete(settings, true);
-            using (LogDataDb db = new LogDataDb()) db.DeleteDB();
-            LogDataDbStart.Start();
-            foreach (object[] item in new[] {
-                new object[] { "ポート自動設定", null, null, false }, new object[] { "シリアルポート", Receiver.Link, null, null },
-                new object[] { "SMTPサーバー名", "127.0.0.1", null, null }, new object[] { "SMTPポート番号", null, 2525, null },
-                new object[] { "SMTP送信時認証", null, null, false }, new object[] { "時計同期設定", null, null, false } })
-                Sql("INSERT INTO 設定データ (項目名称, 設定値string, 設定値int, 設定値bool) VALUES (@p0, @p1, @p2, @p3)", item);
+            if (fresh)
+            {
+                if (Directory.Exists(settings)) Directory.Delete(settings, true);
+                using (LogDataDb db = new LogDataDb()) db.DeleteDB();
+                LogDataDbStart.Start();
+                foreach (object[] item in new[] {
+                    new object[] { "ポート自動設定", null, null, false }, new object[] { "シリアルポート", Receiver.Link, null, null },
+                    new object[] { "SMTPサーバー名", "127.0.0.1", null, null }, new object[] { "SMTPポート番号", null, 2525, null },
+                    new object[] { "SMTP送信時認証", null, null, false }, new object[] { "時計同期設定", null, null, false } })
+                    Sql("INSERT INTO 設定データ (項目名称, 設定値string, 設定値int, 設定値bool) VALUES (@p0, @p1, @p2, @p3)", item);
+            }
 
             // Program.Main, run in this domain so that the program is its entry assembly (SettingData goes to its folder)
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AnalysisMD.exe");
-            m_ui = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe));
+            m_ui = new Thread(() => AppDomain.CurrentDomain.ExecuteAssembly(exe, args));
             m_ui.Start();
             // up when the watch has started (frmMenu_Shown)
             for (DateTime end = DateTime.Now.AddMinutes(2); Form == null || Field<System.Threading.Timer>("m_tmrWatch") == null; Thread.Sleep(200))
@@ -128,7 +133,8 @@ namespace AnalysisMD.Tests
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                 Button b = box?.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button);
                 if (b == null) return false;
-                text = string.Join("\n", box.Controls.OfType<Control>().Where(c => !(c is Button)).Select(c => c.Text));
+                // Mono's message box draws its text itself (msgbox_text), it has no label
+                text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box) ?? "";
                 b.PerformClick();
                 return true;
             }, seconds);

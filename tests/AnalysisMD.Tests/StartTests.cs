@@ -84,9 +84,10 @@ namespace AnalysisMD.Tests
             using (var menu = new MenuWindow())
             {
                 GlobalData data = menu.Field<GlobalData>("m_data");
-                menu.Ui(() => { data.PC.Passward = "pass"; data.Security.TimeOut = 1; menu.Form.UserTimeOut = 60; return 0; });
+                menu.Ui(() => { data.PC.Passward = "pass"; data.Security.TimeOut = 1; return 0; });
+                // a minute without input; a stray pointer event of the X server counts as input and starts it again
+                Assert.True(menu.Until(() => { menu.Form.UserTimeOut = 60; return Application.OpenForms.OfType<frmLoginStandard>().Any(f => f.Visible); }, 60));
                 frmLoginStandard login = menu.Open<frmLoginStandard>();
-                Assert.NotNull(login);
                 menu.Ui(() => { login.Close(); return 0; });
                 Assert.True(menu.Until(() => menu.Field<ToolStripMenuItem>("ログインアウトToolStripMenuItem").Text == "ログイン(&L)"));
             }

@@ -1,0 +1,204 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AnalysisMD.Tests
+{
+    // The setting forms (issue 8), each opened by its menu handler on the stand-ins.
+    public class SettingFormTests
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T F<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+
+        // A form's button handler as a click runs it; it may open a message box, so this does not wait.
+        static void Press(Form f, string handler)
+        {
+            MethodInfo m = f.GetType().GetMethod(handler, Any);
+            f.BeginInvoke((MethodInvoker)(() => m.Invoke(f, new object[] { f, EventArgs.Empty })));
+        }
+
+        static ExTreeNode Node(TreeNodeCollection nodes, int id)
+        {
+            return nodes.Cast<ExTreeNode>().Select(n => n.Level > 1 && n.Transmitter.ID == id ? n : Node(n.Nodes, id)).FirstOrDefault(n => n != null);
+        }
+
+        // The tree node (found on the PC node, once there) selected, then the menu handler and its form.
+        static T Open<T>(MenuWindow menu, string handler, Func<TreeNode, TreeNode> node) where T : Form
+        {
+            TreeView tree = menu.Field<TreeView>("treeNetwork");
+            Assert.True(menu.Until(() => tree.Nodes.Count == 1 && (tree.SelectedNode = node(tree.Nodes[0])) != null));
+            menu.Click(handler);
+            T form = menu.Open<T>();
+            Assert.NotNull(form);
+            return form;
+        }
+
+        const string Moved = "/tmp/md8-receiver-moved";
+
+        static string PortName() { return (string)typeof(ComMD).GetField("s_portName", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null); }
+
+        // The restart is a second program domain on the database and settings the first one left.
+        [Fact]
+        public void PCSettingsMoveTheProgramToTheNewPortAndMailServerAndComeBackAfterARestart()
+        {
+            if (Directory.Exists("/tmp/md8-mail-moved")) Directory.Delete("/tmp/md8-mail-moved", true);
+            using (new ReceiverStandIn(Moved))
+            using (Process mail = Process.Start("/usr/bin/python3", "-m aiosmtpd -n -l 127.0.0.1:2526 -c aiosmtpd.handlers.Mailbox /tmp/md8-mail-moved"))
+            {
+                try
+                {
+                    ProgramDomain.Run(() =>
+                    {
+                        using (var menu = new MenuWindow())
+                        {
+                            var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                            menu.Ui(() =>
+                            {
+                                F<ComboBox>(f, "cmbPort").Text = Moved;
+                                F<TextBox>(f, "txtSmtpPort").Text = "2526";
+                                F<TextBox>(f, "txtFrom").Text = "md8@example.com";
+                                F<ucSendAddress>(f, "ucSendAddress1").chkEnable.Checked = true;
+                                return F<ucSendAddress>(f, "ucSendAddress1").txtaddress.Text = "watch@example.com";
+                            });
+                            Press(f, "btnMailTest_Click");
+                            Assert.Contains("テストメールを送信しました。", menu.Answer("OK"));
+                            Assert.Single(Directory.GetFiles("/tmp/md8-mail-moved/new"));
+                            Press(f, "btnOk_Click");
+                            Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+                            Assert.Equal(Moved, PortName());
+                            menu.Exit();
+                        }
+                    });
+                    ProgramDomain.Run(() =>
+                    {
+                        using (var menu = new MenuWindow(false))
+                        {
+                            Assert.Equal(Moved, PortName());
+                            var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                            Assert.Equal(new[] { Moved, "2526", "watch@example.com" }, menu.Ui(() => new[] {
+                                F<ComboBox>(f, "cmbPort").Text, F<TextBox>(f, "txtSmtpPort").Text, F<ucSendAddress>(f, "ucSendAddress1").txtaddress.Text }));
+                            Press(f, "btnCancel_Click");
+                        }
+                    });
+                }
+                finally
+                {
+                    mail.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void ReceiverNameAndMonitoringIntervalAreWrittenAndReadBack() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                Func<TreeNode, TreeNode> receiver = pc => pc.Nodes.Count == 1 ? pc.Nodes[0] : null;
+                var f = Open<frmReceiverSetting>(menu, "受信器設定ToolStripMenuItem_Click", receiver);
+                var monitor = F<uc.ucMonitor>(f, "ucMonitor1");
+                Assert.True(menu.Until(() => monitor.dgvPoling.Rows.Count == 4));
+                menu.Ui(() => F<TextBox>(f, "txtName").Text = "第1受信器");
+                menu.Ui(() => monitor.cmbMonitorValue.SelectedItem = "10min");
+                Press(f, "btnOk_Click");
+                Assert.Contains("受信器の設定を適用しました", menu.Answer("OK"));
+                Assert.True(menu.Until(() => f.IsDisposed));
+
+                // opened again: the interval read from the receiver, the name from the saved table
+                f = Open<frmReceiverSetting>(menu, "受信器設定ToolStripMenuItem_Click", receiver);
+                monitor = F<uc.ucMonitor>(f, "ucMonitor1");
+                Assert.True(menu.Until(() => monitor.dgvPoling.Rows.Count == 4));
+                Assert.Equal(new[] { "第1受信器", "10min" }, menu.Ui(() => new[] { F<TextBox>(f, "txtName").Text, monitor.cmbMonitorValue.Text }));
+                Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 受信器設定 WHERE 受信器名称 = @p0", "第1受信器"));
+                Press(f, "btnCancel_Click");
+            }
+        });
+
+        [Fact]
+        public void TransmitterAlarmLimitWrittenRaisesTheAlarmShown() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                var f = Open<frmTransmitterSetting>(menu, "送信器設定ToolStripMenuItem_Click", pc => Node(pc.Nodes, 0x210001));
+                Label status = F<Label>(f, "lblComStatus");
+                Assert.True(menu.Until(() => status.Text == "読込完了"));
+                ucCH ch = F<ucCH>(f, "ucCH1");
+                menu.Ui(() => ch.chkHi.Checked = true);
+                menu.Ui(() => ch.txtHi.Text = "10.0");
+                Press(f, "btnWrite_Click");
+                Assert.NotNull(menu.Answer("Yes"));
+                Assert.True(menu.Until(() => status.Text == "書込完了"));
+                Press(f, "btnClose_Click");
+
+                // CH1 (22±3 ℃) is over the 10 ℃ upper limit: the transmitter shows the alarm the stand-in raises
+                TreeView tree = menu.Field<TreeView>("treeNetwork");
+                Assert.True(menu.Until(() => Node(tree.Nodes, 0x210001).Warning.GetChs()[0].WarningType == "上限警報"));
+            }
+        });
+
+        [Fact]
+        public void ManualRegistrationMovesTheTransmitterFromTheListIntoTheTree() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                TreeView tree = menu.Field<TreeView>("treeNetwork");
+                Assert.True(menu.Until(() => Node(tree.Nodes, 0x210001) != null));
+                menu.Click("送信器登録NToolStripMenuItem_Click");
+                var f = menu.Open<frmManualRegTrn>();
+                ListView list = F<ListView>(f, "lvNoReg");
+                Assert.Equal(new[] { "210005" }, menu.Ui(() => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray()));
+                menu.Ui(() => list.Items[0].Selected = true);
+                Press(f, "btnReg_Click");
+                Label status = F<Label>(f, "lblStatus");
+                Assert.True(menu.Until(() => status.Text.StartsWith("登録完了") && list.Items.Count == 0, 60));
+                Press(f, "btnClose_Click");
+
+                Assert.True(menu.Until(() => Node(tree.Nodes, 0x210005) != null));
+                ListView rooting = menu.Field<ListView>("lstRooting");
+                Assert.True(menu.Until(() => !rooting.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("210005"))));
+            }
+        });
+
+        [Fact]
+        public void PasswordChangeRefusesAWrongOrReusedOneAndTheNextLoginNeedsTheNewOne() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                // the change from the current password to pass, answered by the message it gives
+                string Change(string now, string pass)
+                {
+                    menu.Click("パスワード変更PToolStripMenuItem_Click");
+                    var f = menu.Open<frmPassward>();
+                    var uc = F<uc.ucPassward>(f, "ucPassward1");
+                    menu.Ui(() => uc.txtPassward.Text = now);
+                    menu.Ui(() => uc.txtNewPassward.Text = uc.txtChkPassward.Text = pass);
+                    Press(f, "btnOk_Click");
+                    string text = menu.Answer("OK");
+                    menu.Ui(() => { if (!f.IsDisposed && f.Visible) f.Close(); return 0; });
+                    Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+                    return text;
+                }
+                Assert.Contains("保存しました。", Change("", "abcd1234"));
+                Assert.Contains("保存しました。", Change("abcd1234", "efgh5678"));
+                Assert.Contains("パスワードが違います。", Change("abcd1234", "ijkl9012"));
+                Assert.Contains("過去に使用したパスワードは使用できません。", Change("efgh5678", "abcd1234"));
+
+                // the login: the old password refused, the new one taken
+                menu.Click("ログインアウトToolStripMenuItem_Click");
+                var login = menu.Open<frmLoginStandard>();
+                var uclogin = F<uc.ucLogin>(login, "ucLogin1");
+                menu.Ui(() => uclogin.txtPassward.Text = "abcd1234");
+                Press(login, "btnOk_Click");
+                Assert.Contains("パスワードが違います。", menu.Answer("OK"));
+                menu.Ui(() => uclogin.txtPassward.Text = "efgh5678");
+                Press(login, "btnOk_Click");
+                Assert.True(menu.Until(() => login.IsDisposed || !login.Visible));
+                Assert.Equal("ログアウト(&L)", menu.Ui(() => menu.Field<ToolStripMenuItem>("ログインアウトToolStripMenuItem").Text));
+            }
+        });
+    }
+}
