@@ -153,8 +153,8 @@ namespace AnalysisMD.Tests
         {
             if (m_ui.IsAlive)
             {
-                Form.BeginInvoke((MethodInvoker)(() => Form.Close()));
-                Answer("Yes", 10);
+                try { Form.BeginInvoke((MethodInvoker)(() => Form.Close())); Answer("Yes", 10); }
+                catch (InvalidOperationException) { }   // the window is gone already, only its thread is ending
                 m_ui.Join(TimeSpan.FromSeconds(60));
             }
             Receiver.Dispose();
