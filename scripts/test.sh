@@ -5,6 +5,8 @@ cd "$(dirname "$0")/.."
 . scripts/services.sh
 build_all
 start_mail /tmp/analysismd-mail
+# the trend graph test prints on it
+start_printer
 # a fresh data folder: the data-layer tests create database MD8 in it
 start_sql "$run/sql"
 sleep 1

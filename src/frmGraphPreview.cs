@@ -170,7 +170,9 @@ namespace AnalysisMD
 
             if (pd.ShowDialog() == DialogResult.OK)
             {
-                //印刷を実行
+                //印刷を実行 (Mono's preview leaves its own controller on the document: the page would go back to the preview)
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    m_pd.PrintController = new StandardPrintController();
                 m_pd.Print();
             }
 

@@ -181,7 +181,7 @@ namespace AnalysisMD.Tests
             }
         });
 
-        [Fact(Skip = "open: in the whole suite frmGraphSetting does not come up within 20 s; alone it passes, up to the print preview")]
+        [Fact]
         public void TrendGraphDrawsTwoTransmittersAndOpensThePreview() => ProgramDomain.Run(() =>
         {
             using (var menu = new MenuWindow())
@@ -226,9 +226,15 @@ namespace AnalysisMD.Tests
                 });
                 Assert.All(points, n => Assert.True(n > 50));
 
-                // stops at the preview: no print job reaches the cups-pdf printer from the test namespace
+                // the preview printed on the default printer: cups-pdf (scripts/services.sh) writes it to ~/PDF
                 Click(graph, "btnPreview_Click");
-                Assert.NotNull(menu.Open<frmGraphPreview>());
+                frmGraphPreview preview = menu.Open<frmGraphPreview>();
+                string pdf = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+                Directory.CreateDirectory(pdf);
+                string[] old = Directory.GetFiles(pdf);
+                Click(preview, "toolbtnPrint_Click");
+                Accept(menu);
+                Assert.True(menu.Until(() => Directory.GetFiles(pdf).Except(old).Any(), 60));
             }
         });
 

@@ -124,21 +124,31 @@ namespace AnalysisMD.Tests
             return found;
         }
 
-        // Presses the button of the message box that is open (its text is returned), or null when none comes.
+        // Presses the button of the message box that is open until the box closes (its text is returned), or null
+        // when none comes: a box shown before its modal loop runs may miss the first press.
         public string Answer(string button, int seconds = 30)
         {
             string text = null;
-            Until(() =>
+            Form pressed = null;
+            Func<bool> press = () =>
             {
+                if (pressed != null && !pressed.Visible) return true;
                 Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                 Button b = box?.Controls.OfType<Button>().FirstOrDefault(c => c.Text == button);
                 if (b == null) return false;
                 // Mono's message box draws its text itself (msgbox_text), it has no label
                 text = (string)box.GetType().GetField("msgbox_text", Any).GetValue(box) ?? "";
+                pressed = box;
                 b.PerformClick();
-                return true;
-            }, seconds);
-            return text;
+                return false;
+            };
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(200))
+            {
+                if (Form.IsDisposed) return pressed != null ? text : null;
+                try { if (Ui(press)) return text; }
+                catch (InvalidOperationException) when (pressed != null) { return text; }   // the window closed with the box
+            }
+            return null;
         }
 
         // 終了: the confirmation answered Yes, then the window's thread ends.
