@@ -847,7 +847,7 @@ namespace AnalysisMD
             ch.Unit = GetStr(r, k + 1, 4);
         }
 
-        private static string SamplingText(int sec)
+        internal static string SamplingText(int sec)
         {
             return sec % 60 == 0 && sec > 0 ? (sec / 60) + "min" : sec + "sec";
         }

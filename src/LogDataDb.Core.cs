@@ -527,6 +527,7 @@ namespace AnalysisMD
                     if (tb[0]["収録間隔"] != DBNull.Value)
                     {
                         log.LastSampling.TotalSec = tb[0].収録間隔;
+                        log.LastSampling.Text = ComMD.SamplingText(tb[0].収録間隔);
                     }
                     tb.Clear();
                     cm = LogDataCommand("SELECT * FROM 収録データ WHERE 送信器ID = @id AND 日付 >= @start AND CH1 = @loss ORDER BY 日付 ASC",

@@ -785,9 +785,10 @@ namespace AnalysisMD
                     // thread before the mail is sent.
                     if (m_frm.Warning.Visible)
                     {
+                        string _warningmessage = _message;
                         m_frm.Warning.BeginInvoke(new MethodInvoker(() =>
                         {
-                            m_frm.Warning.PrintWarningText(_message + "\r\n\r\n");
+                            m_frm.Warning.PrintWarningText(_warningmessage + "\r\n\r\n");
                         }));
                     }
 
