@@ -77,7 +77,7 @@ public class clsIni
             sb.Capacity = 256;
             // Reads at most 255 characters; longer values come back cut short. A missing key or
             // file returns an empty string, not null.
-            if (s_managed) return ManagedRead(strSectionName, strKeyName, iniPath);
+            if (m_isManaged) return ManagedRead(strSectionName, strKeyName, iniPath);
             GetPrivateProfileString(strSectionName, strKeyName, "", sb, sb.Capacity, iniPath);
             strValue = sb.ToString();
         }
@@ -106,7 +106,7 @@ public class clsIni
         {
             // The API's return value is not checked, so true means only that no exception was
             // thrown. A null key name removes the whole section, and a null value removes the key.
-            if (s_managed) ManagedWrite(strSectionName, strKeyName, strValue, iniPath);
+            if (m_isManaged) ManagedWrite(strSectionName, strKeyName, strValue, iniPath);
             else WritePrivateProfileString(strSectionName, strKeyName, strValue, iniPath);
             flag = true;
         }
@@ -123,7 +123,7 @@ public class clsIni
     ///</summary>
     public string[] GetKeys(string section, string iniPath)
     {
-        if (s_managed) return ManagedKeys(section, iniPath);
+        if (m_isManaged) return ManagedKeys(section, iniPath);
         //バッファ
         byte[] buf = new byte[1024];
         //バッファに取得
@@ -145,69 +145,153 @@ public class clsIni
         return null;
     }
 
-    // Mono (Linux) has no KERNEL32 profile functions: the same file is read and written here, with section and key
-    // names matched without case and names and values trimmed as those functions do.
-    private static readonly bool s_managed = Environment.OSVersion.Platform == PlatformID.Unix;
+    /// <summary>
+    /// KERNEL32 のプロファイル関数が無い環境(Mono/Linux)では、同じファイルをこのクラスで読み書きする。
+    /// セクション名とキー名は大文字小文字を区別せず、名前と値は前後の空白を除く(APIと同じ)。
+    /// </summary>
+    private static readonly bool m_isManaged = Environment.OSVersion.Platform == PlatformID.Unix;
 
-    private static List<string> Lines(string path) { return File.Exists(path) ? new List<string>(File.ReadAllLines(path)) : new List<string>(); }
+    /// <summary>
+    /// ファイルの全行を返す(ファイルが無ければ空)
+    /// </summary>
+    private static List<string> ReadLines(string iniPath)
+    {
+        if (File.Exists(iniPath))
+        {
+            return new List<string>(File.ReadAllLines(iniPath));
+        }
+        return new List<string>();
+    }
 
-    private static string KeyOf(string line) { int k = line.IndexOf('='); return k < 0 ? null : line.Substring(0, k).Trim(); }
+    /// <summary>
+    /// 行のキー名を返す(「=」が無い行は null)
+    /// </summary>
+    private static string KeyName(string line)
+    {
+        int index = line.IndexOf('=');
+        if (index < 0)
+        {
+            return null;
+        }
+        return line.Substring(0, index).Trim();
+    }
 
-    // the section's header line (-1 when absent) and the line after its last line
-    private static int Section(List<string> lines, string section, out int end)
+    /// <summary>
+    /// セクションの見出し行を返す(無ければ -1)。end にはセクションの最終行の次の行を返す
+    /// </summary>
+    private static int FindSection(List<string> lines, string strSectionName, out int end)
     {
         int start = -1;
         end = lines.Count;
         for (int i = 0; i < lines.Count; i++)
         {
-            string t = lines[i].Trim();
-            if (!t.StartsWith("[") || !t.EndsWith("]")) continue;
-            if (start >= 0) { end = i; break; }
-            if (string.Equals(t.Substring(1, t.Length - 2).Trim(), section.Trim(), StringComparison.OrdinalIgnoreCase)) start = i;
+            string text = lines[i].Trim();
+            if (!text.StartsWith("[") || !text.EndsWith("]"))
+            {
+                continue;
+            }
+            if (start >= 0)
+            {
+                end = i;
+                break;
+            }
+            if (string.Equals(text.Substring(1, text.Length - 2).Trim(), strSectionName.Trim(), StringComparison.OrdinalIgnoreCase))
+            {
+                start = i;
+            }
         }
         return start;
     }
 
-    // the key's line in the section (-1 when absent)
-    private static int Key(List<string> lines, int start, int end, string key)
+    /// <summary>
+    /// セクション中のキーの行を返す(無ければ -1)
+    /// </summary>
+    private static int FindKey(List<string> lines, int start, int end, string strKeyName)
     {
         for (int i = start + 1; start >= 0 && i < end; i++)
-            if (string.Equals(KeyOf(lines[i]), key.Trim(), StringComparison.OrdinalIgnoreCase)) return i;
+        {
+            if (string.Equals(KeyName(lines[i]), strKeyName.Trim(), StringComparison.OrdinalIgnoreCase))
+            {
+                return i;
+            }
+        }
         return -1;
     }
 
-    private static string ManagedRead(string section, string key, string path)
+    /// <summary>
+    /// iniファイルの読込(KERNEL32 が無い環境)
+    /// </summary>
+    private static string ManagedRead(string strSectionName, string strKeyName, string iniPath)
     {
-        List<string> lines = Lines(path);
-        int end, at = Key(lines, Section(lines, section, out end), end, key);
-        return at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
-    }
-
-    private static string[] ManagedKeys(string section, string path)
-    {
-        List<string> lines = Lines(path), keys = new List<string>();
+        List<string> lines = ReadLines(iniPath);
         int end;
-        for (int i = Section(lines, section, out end) + 1; i > 0 && i < end; i++)
-            if (KeyOf(lines[i]) != null) keys.Add(KeyOf(lines[i]));
-        return keys.Count > 0 ? keys.ToArray() : null;
+        int index = FindKey(lines, FindSection(lines, strSectionName, out end), end, strKeyName);
+        if (index < 0)
+        {
+            return "";
+        }
+        return lines[index].Substring(lines[index].IndexOf('=') + 1).Trim();
     }
 
-    private static void ManagedWrite(string section, string key, string value, string path)
+    /// <summary>
+    /// 指定したセクション中のキーリストを返す(KERNEL32 が無い環境)
+    /// </summary>
+    private static string[] ManagedKeys(string section, string iniPath)
     {
-        List<string> lines = Lines(path);
-        int end, start = Section(lines, section, out end);
-        if (key == null)
+        List<string> lines = ReadLines(iniPath);
+        List<string> keys = new List<string>();
+        int end;
+        for (int i = FindSection(lines, section, out end) + 1; i > 0 && i < end; i++)
         {
-            if (start >= 0) lines.RemoveRange(start, end - start);
+            if (KeyName(lines[i]) != null)
+            {
+                keys.Add(KeyName(lines[i]));
+            }
+        }
+        //無いときはnullを返す
+        if (keys.Count == 0)
+        {
+            return null;
+        }
+        return keys.ToArray();
+    }
+
+    /// <summary>
+    /// iniファイルの書込み(KERNEL32 が無い環境)。キー名が null ならセクションを、値が null ならキーを削除する
+    /// </summary>
+    private static void ManagedWrite(string strSectionName, string strKeyName, string strValue, string iniPath)
+    {
+        List<string> lines = ReadLines(iniPath);
+        int end;
+        int start = FindSection(lines, strSectionName, out end);
+        if (strKeyName == null)
+        {
+            if (start >= 0)
+            {
+                lines.RemoveRange(start, end - start);
+            }
         }
         else
         {
-            int at = Key(lines, start, end, key);
-            if (at >= 0 && value == null) lines.RemoveAt(at);
-            else if (at >= 0) lines[at] = key.Trim() + "=" + value.Trim();
-            else if (value != null && start >= 0) lines.Insert(end, key.Trim() + "=" + value.Trim());
-            else if (value != null) lines.AddRange(new[] { "[" + section.Trim() + "]", key.Trim() + "=" + value.Trim() });
+            int index = FindKey(lines, start, end, strKeyName);
+            if (index >= 0 && strValue == null)
+            {
+                lines.RemoveAt(index);
+            }
+            else if (index >= 0)
+            {
+                lines[index] = strKeyName.Trim() + "=" + strValue.Trim();
+            }
+            else if (strValue != null && start >= 0)
+            {
+                lines.Insert(end, strKeyName.Trim() + "=" + strValue.Trim());
+            }
+            else if (strValue != null)
+            {
+                lines.Add("[" + strSectionName.Trim() + "]");
+                lines.Add(strKeyName.Trim() + "=" + strValue.Trim());
+            }
         }
-        File.WriteAllLines(path, lines);
+        File.WriteAllLines(iniPath, lines);
     }
 }

@@ -1,19 +1,19 @@
-using System;
-using System.Windows.Forms;
-
 namespace AnalysisMD
 {
     /// <summary>
-    /// マスター選択フォーム。このアプリケーションでは画面を持たず、無線経路ツリーの画像番号(Define)を保持する
+    /// 無線経路ツリーの画像番号(Define)を保持する
     /// </summary>
-    public partial class frmMasterSelect : Form
+    public static class frmMasterSelect
     {
         /// <summary>
-        /// コンストラクタ
+        /// 無線経路ツリーのアイコン番号(imgList の icon_PC / icon_親 / icon_子)。
+        /// TreeNode.ImageIndex と比較・代入するので const int。
         /// </summary>
-        public frmMasterSelect()
+        public static class Define
         {
-            InitializeComponent();
+            public const int IMAGE_PC = 0;
+            public const int IMAGE_RECEIVER = 1;
+            public const int IMAGE_TRANSMITTER = 2;
         }
     }
 }

@@ -37,7 +37,6 @@ namespace AnalysisMD
             this.rdoSound0 = new System.Windows.Forms.RadioButton();
             this.rdoSound1 = new System.Windows.Forms.RadioButton();
             this.rdoSound2 = new System.Windows.Forms.RadioButton();
-            this.btnTest = new System.Windows.Forms.Button();
             this.btnOk = new System.Windows.Forms.Button();
             this.btnCancel = new System.Windows.Forms.Button();
             this.grpSound.SuspendLayout();
@@ -97,7 +96,6 @@ namespace AnalysisMD
             this.grpSound.Controls.Add(this.rdoSound0);
             this.grpSound.Controls.Add(this.rdoSound1);
             this.grpSound.Controls.Add(this.rdoSound2);
-            this.grpSound.Controls.Add(this.btnTest);
             this.grpSound.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.grpSound.Location = new System.Drawing.Point(20, 130);
             this.grpSound.Size = new System.Drawing.Size(410, 95);
@@ -134,17 +132,6 @@ namespace AnalysisMD
             this.rdoSound2.Name = "rdoSound2";
             this.rdoSound2.TabIndex = 8;
             this.rdoSound2.UseVisualStyleBackColor = true;
-            // 
-            // btnTest
-            // 
-            this.btnTest.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.btnTest.Location = new System.Drawing.Point(300, 52);
-            this.btnTest.Size = new System.Drawing.Size(95, 30);
-            this.btnTest.Text = "試聴";
-            this.btnTest.Name = "btnTest";
-            this.btnTest.TabIndex = 9;
-            this.btnTest.UseVisualStyleBackColor = true;
-            this.btnTest.Click += new System.EventHandler(this.btnTest_Click);
             // 
             // btnOk
             // 
@@ -207,7 +194,6 @@ namespace AnalysisMD
         private System.Windows.Forms.RadioButton rdoSound0;
         private System.Windows.Forms.RadioButton rdoSound1;
         private System.Windows.Forms.RadioButton rdoSound2;
-        private System.Windows.Forms.Button btnTest;
         private System.Windows.Forms.Button btnOk;
         private System.Windows.Forms.Button btnCancel;
     }

@@ -1,5 +1,4 @@
 using System;
-using System.Media;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -57,32 +56,6 @@ namespace AnalysisMD
         private int SoundSelect()
         {
             return rdoSound2.Checked ? 2 : rdoSound1.Checked ? 1 : 0;
-        }
-
-        /// <summary>
-        /// 選択した警報音を鳴らす(FlushButtonと同じ音)
-        /// </summary>
-        private void btnTest_Click(object sender, EventArgs e)
-        {
-            try
-            {
-                switch (SoundSelect())
-                {
-                    case 1:
-                        SystemSounds.Exclamation.Play();
-                        break;
-                    case 2:
-                        SystemSounds.Hand.Play();
-                        break;
-                    default:
-                        Console.Beep(0x9c4, 400);
-                        break;
-                }
-            }
-            catch (Exception ex)
-            {
-                m_debug.DebugLog("試聴", ex);
-            }
         }
 
         private void btnOk_Click(object sender, EventArgs e)

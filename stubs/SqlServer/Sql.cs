@@ -39,7 +39,8 @@ static class Rules
         (R(@"\bOBJECT_ID\s*\(\s*N?'(?:\[?dbo\]?\.)?\[?([^'\]]+)\]?'\s*\)"), (m, e) => $"(SELECT rowid FROM sqlite_master WHERE name = '{m.Groups[1].Value}')"),
         (R(@"\bsys\.objects\b"), (m, e) => "(SELECT rowid AS object_id, name, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE type END AS type FROM sqlite_master)"),
         (R(@"\bmaster\.\.(sysprocesses|sysdatabases)\.(?=\w)"), (m, e) => m.Groups[1].Value + "."),
-        (R(@"\bmaster\.\.sysprocesses\b"), (m, e) => "(SELECT 0 AS spid, 0 AS dbid WHERE 0) AS sysprocesses"),    // no other sessions
+        (R(@"\bmaster\.\.sysprocesses\b"), (m, e) =>
+            $"(SELECT p.spid AS spid, d.dbid AS dbid FROM ({Session.Processes()}) p JOIN ({Engine.DatabaseList()}) d ON lower(d.name) = lower(p.db)) AS sysprocesses"),
         (R(@"\bmaster\.\.sysdatabases\b"), (m, e) => $"({Engine.DatabaseList()}) AS sysdatabases"),
         (R(@"\bsys\.databases\b"), (m, e) => $"(SELECT name, dbid AS database_id FROM ({Engine.DatabaseList()}))"),
         (R(@"\bsys\.database_files\b"), (m, e) => $"(SELECT '{e.Database}' AS name, 0 AS type, {e.Pages()} AS size, '{e.Path}' AS physical_name)"),
@@ -64,7 +65,8 @@ static class Rules
     public static readonly (Regex, Func<Match, Engine, Result>)[] Commands =
     {
         (R(@"^\s*SET\s+ROWCOUNT\s+(\d+)\s*$"), (m, e) => { e.RowCount = int.Parse(m.Groups[1].Value); return Engine.NoCount; }),
-        (R(@"^\s*(?:SET|KILL)\b"), (m, e) => Engine.NoCount),
+        (R(@"^\s*KILL\s+(\d+)\s*$"), (m, e) => { Session.Kill(int.Parse(m.Groups[1].Value), e.Spid); return Engine.NoCount; }),
+        (R(@"^\s*SET\b"), (m, e) => Engine.NoCount),
         (R(@"^\s*DELETE\s+(?:FROM\s+)?(\[[^\]]+\]|""[^""]+""|\S+?)\s*(?:WHERE\b(.*))?$"), (m, e) => e.RowCount <= 0 ? null
             : e.Query($"DELETE FROM {m.Groups[1].Value} WHERE rowid IN (SELECT rowid FROM {m.Groups[1].Value} {(m.Groups[2].Success ? "WHERE " + m.Groups[2].Value : "")} LIMIT {e.RowCount})", 0xC4)),
         (R(@"^\s*TRUNCATE\s+TABLE\s+(\S+)\s*$"), (m, e) =>
@@ -135,6 +137,7 @@ sealed class Engine : IDisposable
     int generation;
     Dictionary<string, object> prms = new();
     public string Database = "master";
+    public int Spid;
     public int RowCount;
     public bool InTransaction { get; private set; }
 

@@ -10,13 +10,33 @@ namespace SqlServerStandIn;
 sealed class Session
 {
     static readonly List<Session> All = new();
+    static int lastSpid = 50;
     readonly TcpClient client;
     readonly NetworkStream net;
     readonly Engine db = new();
     int packetSize = 4096;
     long tranId;
 
-    Session(TcpClient c) { client = c; net = c.GetStream(); }
+    Session(TcpClient c) { client = c; net = c.GetStream(); db.Spid = Interlocked.Increment(ref lastSpid); }
+
+    /// <summary>master..sysprocesses: each open session's spid and database.</summary>
+    public static string Processes()
+    {
+        lock (All)
+            return string.Join(" UNION ALL ", All.Select(s => $"SELECT {s.db.Spid} AS spid, '{s.db.Database}' AS db").DefaultIfEmpty("SELECT 0 AS spid, '' AS db WHERE 0"));
+    }
+
+    /// <summary>KILL spid: ends that session's connection.</summary>
+    public static void Kill(int spid, int self)
+    {
+        if (spid == self)
+            throw new SqlError(6104, "Cannot use KILL to kill your own process.");
+        Session s;
+        lock (All) s = All.Find(x => x.db.Spid == spid);
+        if (s == null)
+            throw new SqlError(6106, $"Process ID {spid} is not an active process ID.");
+        s.client.Close();
+    }
 
     public static void Start(TcpClient c)
     {

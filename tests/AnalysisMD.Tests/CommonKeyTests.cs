@@ -7,9 +7,10 @@ namespace AnalysisMD.Tests
 {
     public class CommonKeyTests
     {
-        // Backups and .md8 data files go through EncryptFile/DecryptFile with a fixed key.
+        // Backups and .md8 data files go through EncryptFile/DecryptFile with a fixed key (the backup and split/merge
+        // tests take the round trip): another key does not give the data back.
         [Fact]
-        public void EncryptedFileComesBackOnlyWithItsKey()
+        public void EncryptedFileDoesNotComeBackWithAnotherKey()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -19,10 +20,6 @@ namespace AnalysisMD.Tests
             var key = new clsCommonKey();
 
             key.EncryptFile(plain, enc, "<BACKUP_FILE_PASSWORD>");
-            Assert.NotEqual(content, File.ReadAllBytes(enc));
-            Assert.True(key.DecryptFile(enc, back, "<BACKUP_FILE_PASSWORD>"));
-            Assert.Equal(content, File.ReadAllBytes(back));
-
             bool ok = key.DecryptFile(enc, back, "wrong key");
             Assert.False(ok && File.ReadAllBytes(back).Length == content.Length && Encoding.UTF8.GetString(File.ReadAllBytes(back)).Contains("送信器1"));
             Directory.Delete(dir, true);

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AnalysisMD.Tests
 {
-    // The history, collection, graph, split/merge and backup jobs (issue 9), each form opened by its menu.
+    // The history, collection, graph, split/merge and backup jobs, each form opened by its menu.
     public class HistoryFormTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -299,6 +299,8 @@ namespace AnalysisMD.Tests
             {
                 using (var menu = new MenuWindow(true, "/tmp/t9-backup.mdbak"))
                 {
+                    // the restore ended every session on MD8, this domain's pooled ones too
+                    System.Data.SqlClient.SqlConnection.ClearAllPools();
                     Assert.Equal(10, MenuWindow.Count("SELECT COUNT(*) FROM 収録データ WHERE 送信器ID = @p0 AND 日付 < @p1", 0x210001, Day.Date.AddDays(1)));
                     menu.Exit();
                 }

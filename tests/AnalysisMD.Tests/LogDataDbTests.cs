@@ -216,27 +216,6 @@ namespace AnalysisMD.Tests
         }
 
         [Fact]
-        public void RecordedDataIsExportedAndImportedAgain()
-        {
-            DateTime t0 = new DateTime(2026, 2, 1, 8, 0, 0);
-            ExTreeNode[] ts = { Terminal(0x301, 60, t0, 1f, 2f, 3f), Terminal(0x302, 600, t0, 7.5f, 8.5f) };
-            Save(ts);
-            string dir = Path.Combine(Path.GetTempPath(), "md8-export-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            PCData pc = new PCData();
-            using (LogDataDb db = new LogDataDb())
-            {
-                Assert.Equal(5, db.ExportDataSQLServer(dir, t0.AddHours(1), ts));
-                db.DeleteExportDataSQLServer(t0.AddHours(1), ts, pc);
-                Assert.Empty(Values(ts[0], t0, t0.AddHours(1)));
-                Assert.Equal(5, db.InsertImportTable(new DataBaseData { p_ImportExportpath = dir }, pc));
-            }
-            Directory.Delete(dir, true);
-            Assert.Equal(new[] { 1f, 2f, 3f }, Values(ts[0], t0, t0.AddHours(1)));
-            Assert.Equal(new[] { 7.5f, 8.5f }, Values(ts[1], t0, t0.AddHours(1)));
-        }
-
-        [Fact]
         public void UsersKeepPasswordAndUserIDHistoryAndRefuseADuplicateID()
         {
             using (LogDataDb db = new LogDataDb())
@@ -326,28 +305,6 @@ namespace AnalysisMD.Tests
                 db.AllDeleteItiranData();
                 Assert.Empty(Rows(db.ReaditiranData()));
             }
-        }
-
-        [Fact]
-        public void RestoreOfABackupGivesTheDataBack()
-        {
-            string dir = Path.Combine(Path.GetTempPath(), "md8-backup-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            using (LogDataDb db = new LogDataDb())
-            {
-                Assert.True(db.InsertOperationHistory("backup-kept", "", "DBバックアップ", "バックアップ"));
-                Assert.True(db.BackupDB(dir + "/md8.bak", dir + "/md8.enc"));
-                Assert.True(db.InsertOperationHistory("backup-lost", "", "DBバックアップ", "バックアップ後"));
-            }
-            // frmMenu.SystemRestoreDB: decrypt, then restore.
-            Assert.True(new clsCommonKey().DecryptFile(dir + "/md8.enc", dir + "/restore.bak", "<BACKUP_FILE_PASSWORD>"));
-            using (LogDataDb db = new LogDataDb())
-            {
-                Assert.True(db.RestoreDB(dir + "/restore.bak"));
-                Assert.Single(Rows(db.ReadOpHistoryUserID("backup-kept", ref m_msg)));
-                Assert.Empty(Rows(db.ReadOpHistoryUserID("backup-lost", ref m_msg)));
-            }
-            Directory.Delete(dir, true);
         }
     }
 

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace AnalysisMD.Tests
 {
-    // The デバッグ menu's maintenance forms and items (issue 10), on the stand-ins.
+    // The デバッグ menu's maintenance forms and items, on the stand-ins.
     public class MaintenanceFormTests
     {
         static object F(object o, string name)
@@ -144,6 +144,8 @@ namespace AnalysisMD.Tests
             var psi = new ProcessStartInfo("dotnet", "test \"" + dll + "\" --filter FullyQualifiedName~" + nameof(ManualSaveRestoredGivesTheDataBack)) { UseShellExecute = false };
             psi.EnvironmentVariables["MAINTENANCE_RESTORE"] = "1";
             using (Process p = Process.Start(psi)) Assert.True(p.WaitForExit(180000));
+            // the restore ended every session on MD8, this process's pooled ones too
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
             Assert.True(File.Exists("/tmp/maintenance.mdbak"));
             Assert.Equal(25, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存前"));
             Assert.Equal(0, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存後"));

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace AnalysisMD.Tests
 {
-    // The setting forms (issue 8), each opened by its menu handler on the stand-ins.
+    // The setting forms, each opened by its menu handler on the stand-ins.
     public class SettingFormTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;

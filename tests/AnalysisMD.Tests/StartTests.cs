@@ -24,6 +24,7 @@ namespace AnalysisMD.Tests
                 ListView list = menu.Field<ListView>("lstRooting");
                 Assert.True(menu.Ui(() => list.Items.Cast<ExListViewItem>().Any(i => i.Text.Contains("210005"))));
                 Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "アプリケーションの起動"));
+                Assert.Equal("ワイヤレスウォッチャ アプリケーションソフト Ver.1.0.0", menu.Ui(() => menu.Form.Text));
 
                 menu.Exit();
                 Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "アプリケーションの終了"));
