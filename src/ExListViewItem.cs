@@ -27,5 +27,14 @@ namespace AnalysisMD
                 m_nodTerminalTransmitter = value;
             }
         }
+
+        /// <summary>
+        /// Mono's ListViewItem.Clone makes a plain ListViewItem (.NET Framework one of the item's own type); then the
+        /// copy is an ExListViewItem with the name, text, icons and node the list keeps.
+        /// </summary>
+        public override object Clone()
+        {
+            return base.Clone() as ExListViewItem ?? new ExListViewItem { Name = Name, Text = Text, ImageIndex = ImageIndex, StateImageIndex = StateImageIndex, TerminalTreeNode = TerminalTreeNode };
+        }
     }
 }

@@ -704,7 +704,7 @@ namespace AnalysisMD
         /// </summary>
         private void 送信器手動登録ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmManualRegTrn _oTrn = new frmManualRegTrn();
+            frmManualRegTrn _oTrn = m_frmMannualTrn = new frmManualRegTrn();
             _oTrn.p_data = m_data;
             _oTrn.p_Com = m_com;
             _oTrn.p_MenuForm = this;

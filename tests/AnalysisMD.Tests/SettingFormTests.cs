@@ -141,7 +141,7 @@ namespace AnalysisMD.Tests
         });
 
         [Fact]
-        public void ManualRegistrationMovesTheTransmitterFromTheListIntoTheTree() => ProgramDomain.Run(() =>
+        public void ManualRegistrationsFromTheListAndFromTheDebugMenuPutTheTransmittersIntoTheTree() => ProgramDomain.Run(() =>
         {
             using (var menu = new MenuWindow())
             {
@@ -160,6 +160,16 @@ namespace AnalysisMD.Tests
                 Assert.True(menu.Until(() => Node(tree.Nodes, 0x210005) != null));
                 ListView rooting = menu.Field<ListView>("lstRooting");
                 Assert.True(menu.Until(() => !rooting.Items.Cast<ListViewItem>().Any(i => i.Text.Contains("210005"))));
+
+                // デバッグ → 送信器手動登録: an ID typed in, not from the list
+                menu.Click("送信器手動登録ToolStripMenuItem_Click");
+                f = menu.Open<frmManualRegTrn>();
+                status = F<Label>(f, "lblStatus");
+                menu.Ui(() => F<TextBox>(f, "txtID").Text = "220006");
+                Press(f, "btnReg_Click");
+                Assert.True(menu.Until(() => status.Text.StartsWith("登録完了"), 60));
+                Press(f, "btnClose_Click");
+                Assert.True(menu.Until(() => Node(tree.Nodes, 0x220006) != null));
             }
         });
 

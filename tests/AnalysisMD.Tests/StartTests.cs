@@ -1,4 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,6 +31,47 @@ namespace AnalysisMD.Tests
 
                 menu.Exit();
                 Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "アプリケーションの終了"));
+            }
+        });
+
+        // 無線経路変更 with 210005 in the unregistered list: 220004 dropped onto the relay 310001, taken back by 元に戻す,
+        // dropped again and saved; the routes and the unregistered list read back from the receiver.
+        [Fact]
+        public void RouteEditIsUndoneAndThenSavedToTheReceiverWithAnUnregisteredTransmitterListed() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                TreeView tree = menu.Field<TreeView>("treeNetwork");
+                ListView list = menu.Field<ListView>("lstRooting");
+                Func<string> routes = () => string.Join(" ", tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>()
+                    .Select(n => Id(n) + "(" + string.Join(",", n.Nodes.Cast<TreeNode>().Select(Id)) + ")")) + " " + string.Join(",", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                Assert.True(menu.Until(() => routes() == "210001() 310001(210002,210003) 220004() ID:210005"));
+                MethodInfo drop = typeof(RoutingTree).GetMethod("treeNetwork_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance);
+                Action drag = () => menu.Form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    TreeNodeCollection nodes = tree.Nodes[0].Nodes[0].Nodes;
+                    Point at = tree.PointToScreen(nodes[1].Bounds.Location + new Size(4, 4));
+                    drop.Invoke(menu.Field<RoutingTree>("m_tree"), new object[] { tree, new DragEventArgs(new DataObject(nodes[2]), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.Move) });
+                }));
+                drag();
+                Assert.Contains("無線経路を変更しますがよろしいですか？", menu.Answer("OK"));
+                Assert.True(menu.Until(() => routes() == "210001() 310001(210002,210003,220004) ID:210005"));
+                menu.Click("元に戻すToolStripMenuItem_Click");
+                Assert.NotNull(menu.Answer("OK"));
+                Assert.True(menu.Until(() => routes() == "210001() 310001(210002,210003) 220004() ID:210005"));
+
+                drag();
+                Assert.NotNull(menu.Answer("OK"));
+                menu.Click("保存ToolStripMenuItem_Click");
+                Assert.Contains("無線経路を保存します。", menu.Answer("OK"));
+                Assert.Contains("保存しました。", menu.Answer("OK"));
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                var flag = new TotalFlag();
+                var back = new List<ExTreeNode[]>();
+                var noreg = new ExTreeNode[10];
+                Assert.True(com.TerminalCountRead(flag) && com.RootingAllRead(flag.TerminalCount, back) && com.NoneRootingRead(noreg));
+                Assert.Equal(new[] { "210001", "310001,210002", "310001,210003", "310001,220004" }, back.Select(r => string.Join(",", r.Select(n => n.Transmitter.ID.ToString("X")))).OrderBy(r => r));
+                Assert.Equal(0x210005, noreg[0].Transmitter.ID);
             }
         });
 
