@@ -93,6 +93,47 @@ namespace AnalysisMD.Tests
             }
         }
 
+        // 収録データ欠損警報: 210001's last record (60 s) lies 15900 samples before the receiver's clock; the alarm set at 200
+        // in PC設定 with warning mail on goes, with 警報データテキスト open, to the address with 収録データ欠損時 ticked and into
+        // the window once for it and once for a malformed address (no mail), each entry with its text and 「1min」.
+        [Fact]
+        public void DataLossAlarmSetInPCSettingsIsMailedAndShownWithItsRecordingInterval() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                string to = Guid.NewGuid().ToString("N") + "@example.com";
+                MenuWindow.Sql("INSERT INTO 収録データ (日付, 送信器ID, CH1, 単位1, CH2, 単位2, 収録間隔, 警報) VALUES (@p0, @p1, 20, '℃', 50, '%RH', 60, 0)",
+                    DateTime.Now.AddMinutes(-15900), 0x210001);
+                menu.Click("警報データテキストToolStripMenuItem_Click");
+                var warning = menu.Open<frmWarning>();
+                var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                menu.Ui(() =>
+                {
+                    F<NumTextBox>(f, "txtDataLoss").Text = "200";
+                    F<CheckBox>(f, "chkWarningMail").Checked = true;
+                    F<TextBox>(f, "txtFrom").Text = "md8@example.com";
+                    foreach (var a in new[] { Tuple.Create("ucSendAddress1", to), Tuple.Create("ucSendAddress2", "watch.example.com") })
+                    {
+                        var address = F<ucSendAddress>(f, a.Item1);
+                        address.chkEnable.Checked = address.chkLossLogData.Checked = address.chkGroup1.Checked = true;
+                        address.txtaddress.Text = a.Item2;
+                    }
+                    return 0;
+                });
+                Press(f, "btnOk_Click");
+                Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+
+                var jis = System.Text.Encoding.GetEncoding("iso-2022-jp");
+                string[] mails = null;
+                Assert.True(menu.Until(() => (mails = Directory.GetFiles("/tmp/analysismd-mail/new").Select(m => jis.GetString(File.ReadAllBytes(m))).Where(m => m.Contains(to)).ToArray()).Length == 1));
+                Assert.Contains("データ欠損警報が発生しました。", mails[0]);
+                Assert.Matches("収録間隔\r?\n「1min」", mails[0]);
+                TextBox text = F<TextBox>(warning, "txtWarning");
+                Assert.True(menu.Until(() => text.Text.Split(new[] { "「1min」" }, StringSplitOptions.None).Length == 3), menu.Ui(() => text.Text));
+                Assert.Equal(2, menu.Ui(() => text.Text.Split(new[] { "データ欠損警報が発生しました。" }, StringSplitOptions.None).Length - 1));
+            }
+        });
+
         [Fact]
         public void ReceiverNameAndMonitoringIntervalAreWrittenAndReadBack() => ProgramDomain.Run(() =>
         {
