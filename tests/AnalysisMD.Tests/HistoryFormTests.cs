@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AnalysisMD.Tests
 {
-    // The history, collection, graph, split/merge and backup jobs (issue 9), each form opened by its menu.
+    // The history, collection, graph, split/merge, transfer and backup jobs, each form opened by its menu.
     public class HistoryFormTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -182,7 +182,7 @@ namespace AnalysisMD.Tests
         });
 
         [Fact]
-        public void TrendGraphDrawsTwoTransmittersAndOpensThePreview() => ProgramDomain.Run(() =>
+        public void TrendGraphDrawsTwoTransmittersListsTheirDataAndOpensThePreview() => ProgramDomain.Run(() =>
         {
             using (var menu = new MenuWindow())
             {
@@ -226,6 +226,15 @@ namespace AnalysisMD.Tests
                 });
                 Assert.All(points, n => Assert.True(n > 50));
 
+                // グラフデータ一覧: per transmitter, date, CH1 and CH2 (with their units) of the database's rows
+                Click(graph, "btnDataList_Click");
+                frmGraphDataDisplay list = menu.Open<frmGraphDataDisplay>();
+                DataGridView rows = F<DataGridView>(list, "dgvGraphData");
+                Assert.True(menu.Until(() => rows.Columns.Count == 6 && rows.Rows.Count == 10));
+                for (int j = 0; j < 2; j++)
+                    Assert.Equal(Rows(data.GetTransmitterData()[j].ID), menu.Ui(() => string.Concat(rows.Rows.Cast<DataGridViewRow>().Select(r =>
+                        DateTime.Parse((string)r.Cells[j * 3].Value) + "," + ((string)r.Cells[j * 3 + 1].Value).TrimEnd('℃') + "," + ((string)r.Cells[j * 3 + 2].Value).TrimEnd('%', 'R', 'H') + ";"))));
+
                 // the preview printed on the default printer: cups-pdf (scripts/services.sh) writes it to ~/PDF
                 Click(graph, "btnPreview_Click");
                 frmGraphPreview preview = menu.Open<frmGraphPreview>();
@@ -235,6 +244,45 @@ namespace AnalysisMD.Tests
                 Click(preview, "toolbtnPrint_Click");
                 Accept(menu);
                 Assert.True(menu.Until(() => Directory.GetFiles(pdf).Except(old).Any(), 60));
+            }
+        });
+
+        // データ転送: the records shown are stored under another transmitter of the same kind that has none in the
+        // period; the same ID and another device type are refused.
+        [Fact]
+        public void DataTransferStoresTheRecordsUnderAnotherTransmitterOfTheSameKind() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                Records(0x210001, Day);
+                // the interval a collection keeps beside its records
+                menu.Field<GlobalData>("m_data").PC.TbTrn.Rows.Cast<ds.dsLogData.送信器設定Row>().First(r => r.送信器ID == 0x210001).収録間隔 = 60;
+                menu.Click("データ転送ToolStripMenuItem_Click");
+                frmDataTransfer transfer = menu.Open<frmDataTransfer>();
+                menu.Ui(() =>
+                {
+                    F<ComboBox>(transfer, "cmbTransferID1").SelectedItem = "210001";
+                    F<DateTimePicker>(transfer, "dtStart").Value = Day.Date;
+                    F<uc.ucTime>(transfer, "ucStartTime").cmbHour.Text = Day.ToString("HH");
+                    F<uc.ucTime>(transfer, "ucStartTime").cmbMin.Text = "00";
+                    F<DateTimePicker>(transfer, "dtEnd").Value = Day.Date;
+                    F<uc.ucTime>(transfer, "ucEndTime").cmbHour.Text = Day.ToString("HH");
+                    return F<uc.ucTime>(transfer, "ucEndTime").cmbMin.Text = "10";
+                });
+                Click(transfer, "btnTransferPrint_Click");
+                DataGridView grid = F<DataGridView>(transfer, "dgvLogData");
+                Assert.True(menu.Until(() => F<Button>(transfer, "btnTransfer").Enabled
+                    && Column(grid, "col日付").SequenceEqual(Enumerable.Range(0, 10).Select(i => Day.AddMinutes(i).ToString("yyyy/MM/dd HH:mm:ss")))));
+
+                foreach (var to in new[] { new[] { "210001", "転送元と同じIDを選択できません。" }, new[] { "220004", "機器種別が一致していません。" }, new[] { "210002", "収録データを転送しました。" } })
+                {
+                    menu.Ui(() => F<ComboBox>(transfer, "cmbTransferID2").SelectedItem = to[0]);
+                    Click(transfer, "btnTransfer_Click");
+                    Assert.Contains(to[1], menu.Answer("OK", 60));
+                }
+                Assert.Equal(Rows(0x210001), Rows(0x210002));
+                Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "データ転送完了"));
+                menu.Ui(() => { transfer.Close(); return 0; });
             }
         });
 

@@ -85,6 +85,22 @@ namespace AnalysisMD.Tests
             }
         });
 
+        // 通信トリガ監視 shows the collection trigger (command 8 with the transmitter's ID) a collection sends.
+        [Fact]
+        public void TriggerWatchShowsTheTriggerOfACollection() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                var watch = Open<frmTriggerWatch>(menu, "通信トリガ監視ToolStripMenuItem_Click");
+                var read = Open<frmDataRead>(menu, "収録データ収集ToolStripMenuItem_Click");
+                Do(menu, () => ((DataGridView)F(read, "dgvDataRead")).Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["colID"].FormattedValue) == "210001").Cells["colSelect"].Value = true);
+                Press(menu, read, "btnStart");
+                Assert.True(menu.Until(() => Regex.IsMatch(((Control)F(watch, "txtTrigger")).Text, @"^\d\d:\d\d:\d\d\.\d{3} トリガ 8,33,1,", RegexOptions.Multiline)));
+                Press(menu, read, "btnCancel");
+                Assert.True(menu.Until(() => ((Button)F(read, "btnStart")).Enabled, 60));
+            }
+        });
+
         // テストメール連続送信: three mails reach the mail server; the log shows each one's EHLO answer and connection time.
         [Fact]
         public void ThreeTestMailsReachTheServerWithTheirEhloLog() => ProgramDomain.Run(() =>

@@ -163,6 +163,23 @@ namespace AnalysisMD.Tests
             }
         });
 
+        // バージョン情報 shows the receiver's version; the alarm sound chosen there is kept in 設定データ and given to
+        // the alarm button.
+        [Fact]
+        public void VersionShowsTheReceiverVersionAndKeepsTheAlarmSoundChosen() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                menu.Click("バージョン情報ToolStripMenuItem_Click");
+                var f = menu.Open<frmVersion>();
+                Assert.True(menu.Until(() => F<Label>(f, "lblReceiverVersion").Text == "通信Ver 2　詳細Ver 535"));
+                menu.Ui(() => F<RadioButton>(f, "rdoSound2").Checked = true);
+                Press(f, "btnOk_Click");
+                Assert.True(menu.Until(() => !f.Visible && menu.Field<ctl.FlushButton>("btnWarning").SoundSelect == 2));
+                Assert.Equal(2, MenuWindow.Count("SELECT 設定値int FROM 設定データ WHERE 項目名称 = @p0", "警報サウンド選択"));
+            }
+        });
+
         [Fact]
         public void PasswordChangeRefusesAWrongOrReusedOneAndTheNextLoginNeedsTheNewOne() => ProgramDomain.Run(() =>
         {
