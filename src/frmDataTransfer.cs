@@ -14,6 +14,8 @@ namespace AnalysisMD
         public frmDataTransfer()
         {
             InitializeComponent();
+            // Mono draws no text whose line is taller than its cell: this platform's font for MS UI Gothic needs a taller row
+            if (Environment.OSVersion.Platform == PlatformID.Unix) dgvLogData.RowTemplate.Height = 23;
         }
         private void frmDataTransfer_Load(object sender, EventArgs e)
         {

@@ -137,10 +137,10 @@ namespace AnalysisMD
             //[0]作成 [1]低 [2]中 [3]高
             m_graph.Esignature = new string[] { "作成," + datetime + "," + name + ",", string.Empty, string.Empty, string.Empty };
 
-            string tempfile = GlobalData.FILEDIRECTRY + @"/temp.csv";
+            string tempfile = GlobalData.FILEDIRECTRY.Replace('\\', Path.DirectorySeparatorChar) + @"/temp.csv";
             try
             {
-                Directory.CreateDirectory(GlobalData.FILEDIRECTRY);
+                Directory.CreateDirectory(Path.GetDirectoryName(tempfile));
                 using (StreamWriter sw = new StreamWriter(tempfile, false, Encoding.GetEncoding("Shift_JIS")))
                 {
                     sw.Write("作成, 日付, 名前, コメント\r\n" + m_graph.Esignature[0] + "\r\n");

@@ -338,7 +338,7 @@ namespace AnalysisMD
             StreamWriter sw;
 
             string strfile = @"C:\JALVALOR\MD8/" + filename;
-            string folderpath = @"C:\JALVALOR\MD8";
+            string folderpath = @"C:\JALVALOR\MD8".Replace('\\', System.IO.Path.DirectorySeparatorChar);
             string UNfilename = folderpath + @"/temp.csv";
             //フォルダなかったら作成
             if (System.IO.Directory.Exists(folderpath) == false)

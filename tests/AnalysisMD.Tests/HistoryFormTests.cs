@@ -181,36 +181,44 @@ namespace AnalysisMD.Tests
             }
         });
 
+        // The trend graph of two transmitters' ten minutes from Day, through the setting form, once it holds their data.
+        static frmGraph Graph(MenuWindow menu)
+        {
+            Records(0x210001, Day);
+            Records(0x220004, Day);
+            MenuWindow.Sql("UPDATE 収録データ SET CH1 = CH1 + 5 WHERE 送信器ID = @p0", 0x220004); // else blue covers red
+            // the counts and units a collection keeps beside its records
+            MenuWindow.Sql("UPDATE 送信器設定 SET 収録データ数 = 10, 単位1 = '℃', 単位2 = '%RH' WHERE 送信器ID IN (@p0, @p1)", 0x210001, 0x220004);
+            menu.Click("トレンドグラフToolStripMenuItem_Click");
+            frmGraphSetting setting = menu.Open<frmGraphSetting>(20);
+            Assert.NotNull(setting);
+            // Mono shows the form before its Load ends (the row DoEvents would run our input mid-Load)
+            Assert.True(menu.Until(() => menu.Ui(() => F<ComboBox>(setting, "cmbMeasurement1").Text) == "℃"));
+            menu.Ui(() =>
+            {
+                F<CheckBox>(setting, "chkGroup1").Checked = true; // the group filter starts off and hides every row
+                DataGridView g = F<DataGridView>(setting, "dgvGraph");
+                foreach (DataGridViewRow r in g.Rows)
+                    r.Cells[0].Value = r.Cells[2].Value.ToString() == "210001" || r.Cells[2].Value.ToString() == "220004";
+                Period(F<uc.ucPeriod>(setting, "ucPeriod"), Day, Day.AddMinutes(10));
+                return 0;
+            });
+            // OK as a click: the focus moves to the button first
+            Button ok = F<Button>(setting, "btnOk");
+            ok.BeginInvoke((MethodInvoker)(() => { ok.Focus(); ok.PerformClick(); }));
+            frmGraph graph = menu.Open<frmGraph>();
+            GraphData data = F<GraphData>(graph, "m_graph");
+            Assert.True(menu.Until(() => data.GetTransmitterData().Length == 2));
+            return graph;
+        }
+
         [Fact]
         public void TrendGraphDrawsTwoTransmittersAndOpensThePreview() => ProgramDomain.Run(() =>
         {
             using (var menu = new MenuWindow())
             {
-                Records(0x210001, Day);
-                Records(0x220004, Day);
-                MenuWindow.Sql("UPDATE 収録データ SET CH1 = CH1 + 5 WHERE 送信器ID = @p0", 0x220004); // else blue covers red
-                // the counts and units a collection keeps beside its records
-                MenuWindow.Sql("UPDATE 送信器設定 SET 収録データ数 = 10, 単位1 = '℃', 単位2 = '%RH' WHERE 送信器ID IN (@p0, @p1)", 0x210001, 0x220004);
-                menu.Click("トレンドグラフToolStripMenuItem_Click");
-                frmGraphSetting setting = menu.Open<frmGraphSetting>(20);
-                Assert.NotNull(setting);
-                // Mono shows the form before its Load ends (the row DoEvents would run our input mid-Load)
-                Assert.True(menu.Until(() => menu.Ui(() => F<ComboBox>(setting, "cmbMeasurement1").Text) == "℃"));
-                menu.Ui(() =>
-                {
-                    F<CheckBox>(setting, "chkGroup1").Checked = true; // the group filter starts off and hides every row
-                    DataGridView g = F<DataGridView>(setting, "dgvGraph");
-                    foreach (DataGridViewRow r in g.Rows)
-                        r.Cells[0].Value = r.Cells[2].Value.ToString() == "210001" || r.Cells[2].Value.ToString() == "220004";
-                    Period(F<uc.ucPeriod>(setting, "ucPeriod"), Day, Day.AddMinutes(10));
-                    return 0;
-                });
-                // OK as a click: the focus moves to the button first
-                Button ok = F<Button>(setting, "btnOk");
-                ok.BeginInvoke((MethodInvoker)(() => { ok.Focus(); ok.PerformClick(); }));
-                frmGraph graph = menu.Open<frmGraph>();
+                frmGraph graph = Graph(menu);
                 GraphData data = F<GraphData>(graph, "m_graph");
-                Assert.True(menu.Until(() => data.GetTransmitterData().Length == 2));
                 Assert.All(data.GetTransmitterData(), t => Assert.Equal(10, t.GetChs()[0].Graph.GetLogData().Length));
                 // the lines of the first two transmitters in their colours
                 int[] points = menu.Ui(() =>
@@ -235,6 +243,45 @@ namespace AnalysisMD.Tests
                 Click(preview, "toolbtnPrint_Click");
                 Accept(menu);
                 Assert.True(menu.Until(() => Directory.GetFiles(pdf).Except(old).Any(), 60));
+            }
+        });
+
+        [Fact]
+        public void ElectronicRecordIsWrittenEncryptedAndSignedAtEachLevel() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                frmGraph graph = Graph(menu);
+                GraphData data = F<GraphData>(graph, "m_graph");
+                Click(graph, "btnESign_Click");
+                frmGraphPreview preview = menu.Open<frmGraphPreview>();
+                Assert.NotNull(preview);
+                // the record folder as this platform maps GlobalData.FILEDIRECTRY (MONO_IOMAP=all, scripts/services.sh)
+                string folder = GlobalData.FILEDIRECTRY.Replace('\\', '/');
+                string record = Path.Combine(folder, data.FileName);
+                Assert.True(File.Exists(record));
+                Assert.False(File.Exists(Path.Combine(folder, "temp.csv")));
+                Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = '電子記録作成' AND 詳細情報 LIKE @p0", "%" + data.FileName));
+
+                // 署名 at the three levels, each confirmed and its comment dialog accepted
+                foreach (string level in new[] { "検印", "検認", "承認" })
+                {
+                    Assert.Equal(level, menu.Ui(() => F<GroupBox>(preview, "gpLevel").Text));
+                    Click(preview, "btnESingnature_Click");
+                    Assert.NotNull(menu.Answer("Yes"));
+                    frmCommentForm comment = menu.Open<frmCommentForm>();
+                    menu.Ui(() => { comment.AcceptButton.PerformClick(); return 0; });
+                    Assert.Equal("署名を追加しました", menu.Answer("OK"));
+                }
+                Assert.False(menu.Ui(() => F<GroupBox>(preview, "gpLevel").Visible));
+                Assert.False(File.Exists(Path.Combine(folder, "temp.csv")));
+                Assert.Equal(3, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = '電子記録に署名追加' AND 詳細情報 LIKE @p0", "%" + data.FileName + "%"));
+                string plain = Path.GetTempFileName();
+                new clsCommonKey().DecryptFile(record, plain, "ENCRYPTION_KEY_PLACEHOLDER");
+                string[] lines = File.ReadAllLines(plain, Encoding.GetEncoding("Shift_JIS"));
+                File.Delete(plain);
+                Assert.Equal(new[] { "作成", "レベル低", "レベル中", "レベル高" }, lines.Where(l => l.EndsWith(", 日付, 名前, コメント")).Select(l => l.Split(',')[0]));
+                Assert.Equal(40, lines.Count(l => l.StartsWith("210001,") || l.StartsWith("220004,")));
             }
         });
 
