@@ -26,7 +26,7 @@ sealed class Session
             return string.Join(" UNION ALL ", All.Select(s => $"SELECT {s.db.Spid} AS spid, '{s.db.Database}' AS db").DefaultIfEmpty("SELECT 0 AS spid, '' AS db WHERE 0"));
     }
 
-    /// <summary>KILL spid: ends that session's connection.</summary>
+    /// <summary>KILL spid: ends that session's connection, with a reset, which a pooled client sees as a dead connection.</summary>
     public static void Kill(int spid, int self)
     {
         if (spid == self)
@@ -35,6 +35,7 @@ sealed class Session
         lock (All) s = All.Find(x => x.db.Spid == spid);
         if (s == null)
             throw new SqlError(6106, $"Process ID {spid} is not an active process ID.");
+        s.client.LingerState = new LingerOption(true, 0);
         s.client.Close();
     }
 

@@ -394,8 +394,6 @@ namespace AnalysisMD.Tests
             {
                 using (var menu = new MenuWindow(true, "/tmp/t9-backup.mdbak"))
                 {
-                    // the restore ended every session on MD8, this domain's pooled ones too
-                    System.Data.SqlClient.SqlConnection.ClearAllPools();
                     Assert.Equal(10, MenuWindow.Count("SELECT COUNT(*) FROM 収録データ WHERE 送信器ID = @p0 AND 日付 < @p1", 0x210001, Day.Date.AddDays(1)));
                     menu.Exit();
                 }

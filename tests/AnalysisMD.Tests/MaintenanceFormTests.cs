@@ -160,8 +160,6 @@ namespace AnalysisMD.Tests
             var psi = new ProcessStartInfo("dotnet", "test \"" + dll + "\" --filter FullyQualifiedName~" + nameof(ManualSaveRestoredGivesTheDataBack)) { UseShellExecute = false };
             psi.EnvironmentVariables["MAINTENANCE_RESTORE"] = "1";
             using (Process p = Process.Start(psi)) Assert.True(p.WaitForExit(180000));
-            // the restore ended every session on MD8, this process's pooled ones too
-            System.Data.SqlClient.SqlConnection.ClearAllPools();
             Assert.True(File.Exists("/tmp/maintenance.mdbak"));
             Assert.Equal(25, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存前"));
             Assert.Equal(0, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存後"));
