@@ -94,8 +94,6 @@ namespace AnalysisMD
 
 			Message msg = new Message();
 			
-			OleDbCommand cmd = new OleDbCommand();
-
 			clsCommonKey enckey = new clsCommonKey();
 
 			AnalysisMD.clsFolderDialog clsFolder = new AnalysisMD.clsFolderDialog();

@@ -161,6 +161,15 @@ namespace AnalysisMD
                     return strRet;
                 }
 
+                // 送信メールテキストが開いていれば、送ったメールの件名と本文を書く
+                if (m_frm.Mail.Visible)
+                {
+                    m_frm.Mail.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        m_frm.Mail.PrintWarningText(subject + "\r\n" + body + "\r\n\r\n");
+                    }));
+                }
+
                 strRet = _client.SmtpClose();
                 if (strRet != string.Empty)
                 {
@@ -245,6 +254,7 @@ namespace AnalysisMD
             m_frm.ManualSave = new frmManualSaveDB();
             m_frm.MailTest = new frmMailTest();
             m_frm.AddDB = new frmAddDB();
+            m_frm.Mail = new frmWarning();
             m_frm.LoginStandard = new frmLoginStandard();
 
             受信器接点警報クリアToolStripMenuItem.Enabled = false;

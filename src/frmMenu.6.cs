@@ -441,7 +441,6 @@ namespace AnalysisMD
             {
                 LogTotalCount -= _terminal.LogData.TotalNum;
                 _terminal.LogData.TotalNum = 0;
-                _terminal.LogData.IsLogIDMiss = false;
             }
 
             if (_terminal.LogData.IsFirstData)

@@ -439,6 +439,7 @@ namespace AnalysisMD
                 m_frm.DataRead = new frmDataRead();
                 m_frm.DataRead.p_MenuForm = this;
                 m_frm.DataRead.p_data = m_data;
+                m_frm.DataRead.p_frmlogdatatext = m_frm.LogDataText;
                 m_frm.DataRead.Show();
             }
         }

@@ -801,6 +801,18 @@ namespace AnalysisMD
         /// </summary>
         private void 送信メールテキストToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            if (m_frm.Mail.Visible == true)
+            {
+                m_frm.Mail.Focus();
+                m_frm.Mail.WindowState = FormWindowState.Normal;
+            }
+            else
+            {
+                m_frm.Mail = new frmWarning();
+                m_frm.Mail.p_MenuForm = this;
+                m_frm.Mail.p_data = m_data;
+                m_frm.Mail.Show();
+            }
         }
 
         /// <summary>

@@ -10,6 +10,8 @@ the limits the program writes, a recorded-data buffer per transmitter, and the f
     python3 stubs/Receiver/receiver.py [LINK]      (LINK defaults to /tmp/md8-receiver)
 
 prints LINK (the port name for PC settings) once it is ready and serves until stopped (SIGTERM/^C).
+With RECEIVER_BUFFER_ID=<hex ID> in its environment the collected-data buffer answers with that transmitter ID
+(a block mixed up with another transmitter's, as a radio clash gives).
 It builds ptyshim.so next to it when missing: Mono needs LD_PRELOAD=<that file> to open the pty.
 """
 import json, math, os, select, signal, struct, subprocess, sys, time
@@ -138,6 +140,7 @@ class Receiver:
         self.noreg = [int(c["id"], 16) for c in cfg["transmitters"] if not c.get("registered", True)]
         self.mem = {0x0100: 1}                                  # receiver settings (TriggerNum = 1)
         self.manual, self.buffer, self.uid = Pulse(), None, 0
+        self.buffer_id = int(os.environ.get("RECEIVER_BUFFER_ID", "0"), 16)
 
     def now(self):
         return time.time() + self.offset
@@ -239,7 +242,7 @@ class Receiver:
         if not b:
             return [0] * 23
         x = self.get(b["id"])
-        regs = id_regs(b["id"]) + [b["uid"], len(b["values"][0]), 0, 2, b["secs"]] + time_regs(b["first"])
+        regs = id_regs(self.buffer_id or b["id"]) + [b["uid"], len(b["values"][0]), 0, 2, b["secs"]] + time_regs(b["first"])
         for k in range(2):
             en, dec, unit, _, _ = x.ch(k)
             regs += [en << 8 | dec] + str_regs(unit, 4)

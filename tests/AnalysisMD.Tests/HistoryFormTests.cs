@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
@@ -74,6 +75,29 @@ namespace AnalysisMD.Tests
             }
         }
 
+        // 収録データ収集 of 210001's records of the last minutes on its form (opened or brought up by the menu), until
+        // the collection ends; gives the start time chosen
+        static DateTime Collect(MenuWindow menu, int minutes)
+        {
+            DateTime start = DateTime.Now.AddMinutes(-minutes);
+            start = start.Date.AddHours(start.Hour).AddMinutes(start.Minute);
+            menu.Click("収録データ収集ToolStripMenuItem_Click");
+            frmDataRead read = menu.Open<frmDataRead>();
+            menu.Ui(() =>
+            {
+                DataGridView g = F<DataGridView>(read, "dgvDataRead");
+                g.Rows[Array.IndexOf(Column(g, "colID"), "210001")].Cells["colSelect"].Value = true;
+                F<RadioButton>(read, "rdoDate").Checked = true;
+                F<DateTimePicker>(read, "dtStart").Value = start.Date;
+                F<uc.ucTime>(read, "ucStartTime").cmbHour.Text = start.ToString("HH");
+                F<uc.ucTime>(read, "ucStartTime").cmbMin.Text = start.ToString("mm");
+                return 0;
+            });
+            Click(read, "btnStart_Click");
+            Assert.True(menu.Until(() => F<TextBox>(read, "txtStatus").Text.Contains("保存中\r\n") && F<TextBox>(read, "txtStatus").Text.EndsWith(" 収集完了\r\n"), 180), "the collection did not end");
+            return start;
+        }
+
         [Fact]
         public void AlarmHistoryListsRowsAndSearchNarrowsThemByName() => ProgramDomain.Run(() =>
         {
@@ -128,22 +152,7 @@ namespace AnalysisMD.Tests
         {
             using (var menu = new MenuWindow())
             {
-                DateTime start = DateTime.Now.AddMinutes(-20);
-                start = start.Date.AddHours(start.Hour).AddMinutes(start.Minute);
-                menu.Click("収録データ収集ToolStripMenuItem_Click");
-                frmDataRead read = menu.Open<frmDataRead>();
-                menu.Ui(() =>
-                {
-                    DataGridView g = F<DataGridView>(read, "dgvDataRead");
-                    g.Rows[Array.IndexOf(Column(g, "colID"), "210001")].Cells["colSelect"].Value = true;
-                    F<RadioButton>(read, "rdoDate").Checked = true;
-                    F<DateTimePicker>(read, "dtStart").Value = start.Date;
-                    F<uc.ucTime>(read, "ucStartTime").cmbHour.Text = start.ToString("HH");
-                    F<uc.ucTime>(read, "ucStartTime").cmbMin.Text = start.ToString("mm");
-                    return 0;
-                });
-                Click(read, "btnStart_Click");
-                Assert.True(menu.Until(() => F<TextBox>(read, "txtStatus").Text.Contains("保存中\r\n") && F<TextBox>(read, "txtStatus").Text.EndsWith(" 収集完了\r\n"), 180), "the collection did not end");
+                DateTime start = Collect(menu, 20);
                 // the stand-in's values: base + amp sin(2π t / period + (id % 97) / 15), to one decimal
                 var rows = new List<DateTime>();
                 using (LogDataDb db = new LogDataDb())
@@ -178,6 +187,48 @@ namespace AnalysisMD.Tests
                 Assert.NotNull(menu.Answer("OK", 60));
                 DateTime d;
                 Assert.Equal(rows.Count, File.ReadAllLines(file, Encoding.GetEncoding("Shift_JIS")).Count(l => DateTime.TryParse(l.Split(',')[0], out d)));
+            }
+        });
+
+        // 収録データテキスト shows the records of a collection, opened while the collection's form is open and before it.
+        [Fact]
+        public void RecordedDataTextShowsTheCollectedRecords() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                menu.Click("収録データ収集ToolStripMenuItem_Click");
+                Assert.NotNull(menu.Open<frmDataRead>());
+                for (int i = 0; i < 2; i++)
+                {
+                    menu.Click("収録データテキストToolStripMenuItem_Click");
+                    frmLogDataText text = menu.Open<frmLogDataText>();
+                    DateTime start = Collect(menu, 3);
+                    string pattern = "^ID:210001 (.|\n)*^" + start.ToString("yyyy/MM/dd HH:mm") + @":00 +\d+\.\d℃ +\d+\.\d%RH\r$";
+                    Assert.True(menu.Until(() => Regex.IsMatch(F<TextBox>(text, "txtLog").Text, pattern, RegexOptions.Multiline)), menu.Ui(() => F<TextBox>(text, "txtLog").Text));
+                    menu.Ui(() => { text.Close(); Application.OpenForms.OfType<frmDataRead>().First().Close(); return 0; });
+                }
+            }
+        });
+
+        // A collection whose buffer answers with another transmitter's ID leaves the Modbus trace beside the settings.
+        [Fact]
+        public void IdMismatchInACollectionLeavesTheModbusTrace() => ProgramDomain.Run(() =>
+        {
+            Environment.SetEnvironmentVariable("RECEIVER_BUFFER_ID", "210002");
+            try
+            {
+                using (var menu = new MenuWindow())
+                {
+                    Environment.SetEnvironmentVariable("RECEIVER_BUFFER_ID", null);
+                    Collect(menu, 3);
+                    string trace = new PCData().DEFAULT_SETTINGPATH.Replace('\\', '/') + "ID不一致modbus_210001.txt";
+                    Assert.True(File.Exists(trace));
+                    Assert.Contains("収集データID不一致：210002", File.ReadAllText(trace));
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("RECEIVER_BUFFER_ID", null);
             }
         });
 
@@ -263,6 +314,10 @@ namespace AnalysisMD.Tests
                 Accept(menu);
                 string file = null;
                 Assert.True(menu.Until(() => (file = Directory.GetFiles(desktop, "*.md8").Except(old).FirstOrDefault()) != null && split.Enabled && F<Button>(split, "btnClose").Enabled, 60));
+                // what the split left to the finalizers runs now, and the program goes on
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.True(menu.Until(() => split.Visible && menu.Form.Visible));
                 Assert.Equal(0, MenuWindow.Count("SELECT COUNT(*) FROM 収録データ WHERE 送信器ID = @p0 AND 日付 < @p1", 0x210001, Day.Date.AddDays(1)));
                 menu.Ui(() => { split.Close(); return 0; });
 

@@ -104,6 +104,22 @@ namespace AnalysisMD.Tests
             }
         });
 
+        // 送信メールテキスト shows the subject and body of a mail the program sends (here one of テストメール連続送信).
+        [Fact]
+        public void SentMailTextShowsTheMailSent() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                string body = "本文 " + Guid.NewGuid().ToString("N");
+                menu.Field<GlobalData>("m_data").PC.FromAddress = "md8@example.com";
+                var text = Open<frmWarning>(menu, "送信メールテキストToolStripMenuItem_Click");
+                var mail = Open<frmMailTest>(menu, "テストメールToolStripMenuItem_Click");
+                Do(menu, () => { ((Control)F(mail, "txtTo")).Text = "watch@example.com"; ((Control)F(mail, "txtCount")).Text = "1"; ((Control)F(mail, "txtBody")).Text = body; });
+                Press(menu, mail, "btnStart");
+                Assert.True(menu.Until(() => ((Control)F(text, "txtWarning")).Text.Contains("テストメール 1\r\n" + body), 60));
+            }
+        });
+
         // 履歴一括追加 of N rows adds N operation-history rows; ヘルプ → 取扱い説明書 opens the manual beside the
         // program in a viewer without the error box.
         [Fact]
