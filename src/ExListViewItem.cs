@@ -27,5 +27,25 @@ namespace AnalysisMD
                 m_nodTerminalTransmitter = value;
             }
         }
+
+        /// <summary>
+        /// A copy of this type, as ListViewItem.Clone makes it on .NET Framework; Mono's makes a plain
+        /// ListViewItem, whose values go into one of this type here.
+        /// </summary>
+        public override object Clone()
+        {
+            ListViewItem copy = (ListViewItem)base.Clone();
+            if (copy is ExListViewItem)
+            {
+                return copy;
+            }
+            ExListViewItem item = new ExListViewItem();
+            item.Name = copy.Name;
+            item.Text = copy.Text;
+            item.ImageIndex = copy.ImageIndex;
+            item.StateImageIndex = copy.StateImageIndex;
+            item.Tag = copy.Tag;
+            return item;
+        }
     }
 }

@@ -181,6 +181,74 @@ namespace AnalysisMD.Tests
             }
         });
 
+        // 収録データ自動収集 once a day at a time of PC設定: that time on the receiver's clock brings the records of every
+        // transmitter between the start and end rows of 操作履歴. The clock goes to 10 minutes after the start of the
+        // stand-in's history (6 hours before it started), so that each one has the 10 minutes of records up to then (and
+        // the minute or two the collection lasts).
+        [Fact]
+        public void AutomaticCollectionAtItsTimeStoresTheRecordsOfEveryTransmitter() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                DateTime at = DateTime.Now.AddHours(-6).AddMinutes(10);
+                at = at.Date.AddHours(at.Hour).AddMinutes(at.Minute);
+                var setting = SettingFormTests.Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                menu.Ui(() =>
+                {
+                    F<ComboBox>(setting, "cmbLogCycle").SelectedItem = "1日";
+                    F<uc.ucTime>(setting, "ucLogTime").cmbHour.Text = at.ToString("HH");
+                    return F<uc.ucTime>(setting, "ucLogTime").cmbMin.Text = at.ToString("mm");
+                });
+                Click(setting, "btnOk_Click");
+                Assert.True(menu.Until(() => setting.IsDisposed || !setting.Visible));
+
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                Assert.True(com.ClockWrite(new ReceiverData { Clock = at }));
+                Assert.True(menu.Until(() => MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "収録データ自動収集終了") == 1, 120), "the collection did not end");
+                Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "収録データ自動収集開始"));
+                foreach (int[] t in new[] { new[] { 0x210001, 60 }, new[] { 0x210002, 60 }, new[] { 0x210003, 300 }, new[] { 0x220004, 60 } })
+                    Assert.InRange(MenuWindow.Count("SELECT COUNT(*) FROM 収録データ WHERE 送信器ID = @p0", t[0]), 540 / t[1], 720 / t[1] + 1);
+            }
+        });
+
+        // CSV自動保存 at a time of PC設定 into a chosen folder: that time on the receiver's clock brings the file of the day
+        // before there, with the records the database holds for it (and none of the days before).
+        [Fact]
+        public void DailyCsvAtItsTimeHoldsTheDayBeforeAsTheDatabase() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                DateTime at = DateTime.Now.AddHours(2);
+                at = at.Date.AddHours(at.Hour).AddMinutes(at.Minute);
+                Records(0x210001, at.Date.AddDays(-1).AddHours(10));
+                Records(0x220004, at.Date.AddDays(-2).AddHours(10));
+                string folder = "/tmp/t38-" + DateTime.Now.Ticks;
+                Directory.CreateDirectory(folder);
+                var setting = SettingFormTests.Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                menu.Ui(() =>
+                {
+                    F<CheckBox>(setting, "chkCSVAuto").Checked = true;
+                    F<TextBox>(setting, "txtCsvPath").Text = folder;
+                    F<uc.ucTime>(setting, "ucCSVTime").cmbHour.Text = at.ToString("HH");
+                    return F<uc.ucTime>(setting, "ucCSVTime").cmbMin.Text = at.ToString("mm");
+                });
+                Click(setting, "btnOk_Click");
+                Assert.True(menu.Until(() => setting.IsDisposed || !setting.Visible));
+
+                // once the watch has seen a time outside the CSV's minute: it writes on coming into it
+                Assert.True(menu.Until(() => menu.Field<bool>("m_isonecsv")));
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                Assert.True(com.ClockWrite(new ReceiverData { Clock = at }));
+                string[] lines = null;
+                Assert.True(menu.Until(() => Directory.GetFiles(folder).Length == 1 && (lines = File.ReadAllLines(Directory.GetFiles(folder)[0], Encoding.GetEncoding("Shift_JIS"))).Length == 13, 60));
+                // three columns (date, CH1, CH2) a transmitter, in the order of the ID line
+                int col = Array.IndexOf(lines[1].Split(','), "210001") - 1;
+                Assert.Equal(Rows(0x210001), string.Concat(lines.Skip(3).Select(l => string.Join(",", l.Split(',').Skip(col).Take(3)) + ";")));
+                col = Array.IndexOf(lines[1].Split(','), "220004") - 1;
+                Assert.All(lines.Skip(3), l => Assert.Equal(",,", string.Join(",", l.Split(',').Skip(col).Take(3))));
+            }
+        });
+
         [Fact]
         public void TrendGraphDrawsTwoTransmittersAndOpensThePreview() => ProgramDomain.Run(() =>
         {

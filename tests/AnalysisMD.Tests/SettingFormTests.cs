@@ -3,12 +3,15 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Xunit;
 
 namespace AnalysisMD.Tests
 {
-    // The setting forms (issue 8), each opened by its menu handler on the stand-ins.
+    // The setting forms (issue 8), each opened by its menu handler on the stand-ins, and the jobs that PC設定 and the
+    // tree's edit start.
     public class SettingFormTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -28,7 +31,7 @@ namespace AnalysisMD.Tests
         }
 
         // The tree node (found on the PC node, once there) selected, then the menu handler and its form.
-        static T Open<T>(MenuWindow menu, string handler, Func<TreeNode, TreeNode> node) where T : Form
+        internal static T Open<T>(MenuWindow menu, string handler, Func<TreeNode, TreeNode> node) where T : Form
         {
             TreeView tree = menu.Field<TreeView>("treeNetwork");
             Assert.True(menu.Until(() => tree.Nodes.Count == 1 && (tree.SelectedNode = node(tree.Nodes[0])) != null));
@@ -198,6 +201,146 @@ namespace AnalysisMD.Tests
                 Press(login, "btnOk_Click");
                 Assert.True(menu.Until(() => login.IsDisposed || !login.Visible));
                 Assert.Equal("ログアウト(&L)", menu.Ui(() => menu.Field<ToolStripMenuItem>("ログインアウトToolStripMenuItem").Text));
+            }
+        });
+
+        // The mails the server got for the address, as text (their bodies are ISO-2022-JP).
+        static string[] Mails(string to)
+        {
+            return Directory.GetFiles("/tmp/analysismd-mail/new").Select(m => Encoding.GetEncoding("iso-2022-jp").GetString(File.ReadAllBytes(m))).Where(m => m.Contains(to)).ToArray();
+        }
+
+        // In a route edit (210003 moved out to the list), 無線テスト通信 on 210002 behind the relay ends in 通信完了 with
+        // its signal and battery (cleared before) read again from the receiver.
+        [Fact]
+        public void WirelessTestInARouteEditCompletesAndRefreshesTheInfo() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                TreeView tree = menu.Field<TreeView>("treeNetwork");
+                Assert.True(menu.Until(() => (tree.SelectedNode = Node(tree.Nodes, 0x210003)) != null));
+                menu.Click("削除ToolStripMenuItem_Click");
+                Assert.NotNull(menu.Answer("OK"));
+                ExTreeNode node = null;
+                Assert.True(menu.Until(() => Node(tree.Nodes, 0x210003) == null && (tree.SelectedNode = node = Node(tree.Nodes, 0x210002)) != null));
+                menu.Ui(() => node.Info = new TransmitterInfo());
+                menu.Click("無線テスト通信ToolStripMenuItem1_Click");
+                var f = menu.Open<frmManualCom>();
+                Assert.True(menu.Until(() => F<Label>(f, "lblStatus").Text == "通信完了" && F<Button>(f, "btnCancel").Text == "閉じる"));
+                Assert.Equal(new[] { 3, 3 }, new int[] { node.Info.Denpa, node.Info.Battery });
+                Press(f, "btnCancel_Click");
+                Assert.True(menu.Until(() => f.IsDisposed));
+            }
+        });
+
+        // 警報メール on with an address in PC設定: an alarm the receiver raises on 210001 (an upper limit of 0 below its
+        // 22±3 ℃, written as the transmitter settings form writes it) is mailed to that address.
+        [Fact]
+        public void AlarmMailOfPCSettingsArrivesWhenATransmitterAlarms() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                string to = Guid.NewGuid().ToString("N") + "@example.com";
+                var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                menu.Ui(() =>
+                {
+                    F<CheckBox>(f, "chkWarningMail").Checked = true;
+                    F<TextBox>(f, "txtFrom").Text = "md8@example.com";
+                    F<ucSendAddress>(f, "ucSendAddress1").chkEnable.Checked = F<ucSendAddress>(f, "ucSendAddress1").chkGroup1.Checked = true;
+                    return F<ucSendAddress>(f, "ucSendAddress1").txtaddress.Text = to;
+                });
+                Press(f, "btnOk_Click");
+                Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                var setting = new ExTreeNode();
+                Assert.True(com.TransmitterSettingRead(1, setting));
+                setting.Transmitter.GetChs()[0].HiChk = true;
+                setting.Transmitter.GetChs()[0].HiValue = 0;
+                Assert.True(com.TransmitterSettingWrite(1, setting));
+                Assert.True(menu.Until(() => Mails(to).Any(m => m.Contains("「ID:210001」") && m.Contains("「上限警報」")), 60));
+            }
+        });
+
+        // The watch takes the receiver's clock as its base time; 時計同期 chosen in PC設定 sets the receiver's clock to the PC's.
+        [Fact]
+        public void WatchTakesTheReceiverClockAndClockSyncSetsItToThePCs() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                var receiver = new ReceiverData { Clock = new DateTime(2031, 5, 6, 7, 8, 9) };
+                Assert.True(com.ClockWrite(receiver));
+                GlobalData data = menu.Field<GlobalData>("m_data");
+                Assert.True(menu.Until(() => Math.Abs((data.PC.BaseTime - receiver.Clock).TotalSeconds) < 15));
+
+                var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                menu.Ui(() => F<uc.ucClockSetup>(f, "ucClockSetup1").rdoSync.Checked = true);
+                Press(f, "btnOk_Click");
+                Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+                Assert.True(com.ClockRead(receiver));
+                Assert.InRange((receiver.Clock - DateTime.Now).TotalSeconds, -5, 5);
+                Assert.True(menu.Until(() => Math.Abs((data.PC.BaseTime - DateTime.Now).TotalSeconds) < 5));
+            }
+        });
+
+        // 操作 → 一覧: a row per transmitter with CH1 as read from the receiver (the stand-in's base + amp sin(2π t / period
+        // + (id % 97) / 15) at the reading's time), and Monitor_Data.csv written while it is open; with the list mail of
+        // PC設定 once a day, that time on the receiver's clock brings the mail with the CSV attached.
+        [Fact]
+        public void ListShowsTheReceiverValuesWritesMonitorDataAndMailsItAtItsTime() => ProgramDomain.Run(() =>
+        {
+            using (var menu = new MenuWindow())
+            {
+                string to = Guid.NewGuid().ToString("N") + "@example.com";
+                DateTime at = DateTime.Now.AddHours(2);
+                var f = Open<frmPCSetting>(menu, "PC設定ToolStripMenuItem_Click", pc => pc);
+                var cycle = F<uc.ucCSVMailCycle>(f, "ucCSVMailCycle1");
+                menu.Ui(() =>
+                {
+                    F<TextBox>(f, "txtFrom").Text = "md8@example.com";
+                    F<ucSendAddress>(f, "ucSendAddress1").chkEnable.Checked = true;
+                    F<ucSendAddress>(f, "ucSendAddress1").txtaddress.Text = to;
+                    return F<TabControl>(f, "tabControl1").SelectedTab = F<TabPage>(f, "tabItiran");
+                });
+                Assert.True(menu.Until(() => cycle.cmbHour.Items.Count > 0));   // its Load, when its tab is shown
+                menu.Ui(() => { cycle.rdoDay.Checked = true; cycle.cmbHour.Text = at.ToString("HH"); return cycle.cmbMin.Text = at.ToString("mm"); });
+                Press(f, "btnOk_Click");
+                Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
+
+                string csv = new PCData().DEFAULT_SAVEPATH.Replace('\\', '/') + "/Monitor_Data.csv";
+                File.Delete(csv);
+                menu.Click("一覧ToolStripMenuItem_Click");
+                var list = menu.Open<frmItiran>();
+                DataGridView grid = F<DataGridView>(list, "dgvItiran");
+                // CH1 of each transmitter as receiver.json makes it: id, base, amplitude, period
+                var ch1 = new[] { new double[] { 0x210001, 22, 3, 1800 }, new double[] { 0x210002, 5, 2, 1200 }, new double[] { 0x210003, -18, 1.5, 3600 }, new double[] { 0x220004, 24, 2, 900 } };
+                Assert.True(menu.Until(() => grid.Rows.Count == 4));
+                ExTreeNode[] terminals = menu.Field<GlobalData>("m_data").Terminals;
+                for (int i = 0; i < 4; i++)
+                {
+                    // the newer of the monitoring and the alarm reading, as the list shows it
+                    DateTime t = terminals[i].Monitor.EndDate > terminals[i].Warning.EndDate ? terminals[i].Monitor.EndDate : terminals[i].Warning.EndDate;
+                    double value = ch1[i][1] + ch1[i][2] * Math.Sin(2 * Math.PI * new DateTimeOffset(t).ToUnixTimeSeconds() / ch1[i][3] + ch1[i][0] % 97 / 15.0);
+                    string[] row = menu.Ui(() => new[] { (string)grid.Rows[i].Cells[0].Value, (string)grid.Rows[i].Cells[2].Value });
+                    Assert.Equal("ID:" + ((int)ch1[i][0]).ToString("X"), row[0]);
+                    Assert.InRange(double.Parse(row[1].Replace("℃", "")), value - 0.15, value + 0.15);
+                }
+
+                // the minute the list waits before its CSV skipped
+                typeof(frmItiran).GetField("m_itiranautocount", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, 600);
+                Assert.True(menu.Until(() => File.Exists(csv)));
+                string[] lines = File.ReadAllLines(csv, Encoding.GetEncoding("Shift_JIS"));
+                Assert.Equal(ch1.Select(c => ((int)c[0]).ToString("X")), lines.Skip(1).Select(l => l.Split(',')[0]));
+
+                // the mail's time on the receiver's clock, once the list has checked it at another time
+                Assert.True(menu.Until(() => menu.Form.IsItiranOneMail));
+                var com = new ComMD { PC = new PCData { SerialPort = menu.Receiver.Link, AutoPort = false } };
+                Assert.True(com.ClockWrite(new ReceiverData { Clock = at }));
+                Assert.True(menu.Until(() => Mails(to).Length > 0));
+                string attached = Convert.ToBase64String(File.ReadAllBytes(csv));
+                Assert.Contains("Monitor_Data.csv", Mails(to)[0]);
+                Assert.Contains(attached, Regex.Replace(Mails(to)[0], @"\s", ""));
             }
         });
     }
