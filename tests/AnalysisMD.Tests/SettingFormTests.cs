@@ -126,9 +126,8 @@ namespace AnalysisMD.Tests
                 Press(f, "btnOk_Click");
                 Assert.True(menu.Until(() => f.IsDisposed || !f.Visible));
 
-                var jis = System.Text.Encoding.GetEncoding("iso-2022-jp");
                 string[] mails = null;
-                Assert.True(menu.Until(() => (mails = Directory.GetFiles("/tmp/analysismd-mail/new").Select(m => jis.GetString(File.ReadAllBytes(m))).Where(m => m.Contains(to)).ToArray()).Length == 1));
+                Assert.True(menu.Until(() => (mails = Mails(to)).Length == 1));
                 Assert.Contains("データ欠損警報が発生しました。", mails[0]);
                 Assert.Matches("収録間隔\r?\n「1min」", mails[0]);
                 TextBox text = F<TextBox>(warning, "txtWarning");
