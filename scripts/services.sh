@@ -1,6 +1,8 @@
 # Sourced by test.sh and start.sh: builds the program and the stand-ins, and starts the services this
 # machine stands in with. Every process started is put in $pids and stopped on exit.
 export MONO_IOMAP=all
+# "MS UI Gothic" drawn with Debian's IPAPGothic (fonts-ipafont-gothic)
+export FONTCONFIG_FILE=$PWD/scripts/fonts.conf
 run=$(mktemp -d)
 pids=()
 cleanup() { for p in "${pids[@]}"; do kill "$p" 2>/dev/null || true; done; wait || true; rm -rf "$run"; }

@@ -14,8 +14,8 @@ namespace AnalysisMD
         public frmDataTransfer()
         {
             InitializeComponent();
-            // Mono draws no text whose line is taller than its cell: this platform's font for MS UI Gothic needs a taller row
-            if (Environment.OSVersion.Platform == PlatformID.Unix) dgvLogData.RowTemplate.Height = 23;
+            // Mono draws a cell's text only where the row is 6 px taller than the font: 11.25pt needs 21 px
+            if (Environment.OSVersion.Platform == PlatformID.Unix) dgvLogData.RowTemplate.Height = 21;
         }
         private void frmDataTransfer_Load(object sender, EventArgs e)
         {

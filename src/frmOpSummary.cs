@@ -11,8 +11,6 @@ namespace AnalysisMD
         public frmOpSummary()
         {
             InitializeComponent();
-            // Mono draws no text whose line is taller than its cell: this platform's font for MS UI Gothic needs a taller row
-            if (Environment.OSVersion.Platform == PlatformID.Unix) dgvOp.RowTemplate.Height = 22;
         }
 
         //***********************************************************************
