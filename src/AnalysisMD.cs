@@ -186,7 +186,7 @@ namespace AnalysisMD
                 sqlConnection.Open();
                 sqlCommand = new SqlCommand("INSERT INTO dbo.収録データファイル VALUES (newid(), 'test', CAST ('' as varbinary(max)))", sqlConnection);
                 sqlCommand.ExecuteNonQuery();
-                sqlCommand.CommandText = "SELECT Chart.PathName() FROM dbo.収録データファイル WHERE filename = test";
+                sqlCommand.CommandText = "SELECT Chart.PathName() FROM dbo.収録データファイル WHERE filename = 'test'";
                 object obj = sqlCommand.ExecuteScalar();
                 if (obj != DBNull.Value)
                 {
