@@ -89,6 +89,8 @@ namespace AnalysisMD
         {
             //バックグランワーカー設定
             this.bgwDataRead.DoWork += new DoWorkEventHandler(bgwDataRead_DoWork);
+            this.bgwDataRead.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwDataRead_RunWorkerCompleted);
+            this.bgwDataRead.WorkerSupportsCancellation = true;
             this.bgwSetting.DoWork += new DoWorkEventHandler(bgwSetting_DoWork);
             this.bgwOperation.DoWork += new DoWorkEventHandler(bgwOperation_DoWork);
 
@@ -185,8 +187,8 @@ namespace AnalysisMD
         /// <param name="mdb">呼び出し元のフォームの「データベースのパラメーター用クラス」</param>    
         public void DataLossMdbData(DataBaseData mdb)
         {
-            // No wait before starting, so if the data-read worker is still busy, this request is
-            // skipped and BackGroundDB just polls the job that is already running.
+            // No wait here; BackGroundDB waits for any data-read job that is still running before
+            // starting this request.
             mdb.p_DataBase = DataBaseData.Database.DATALOSS;
             //データベース処理の開始
             this.BackGroundDB(mdb);
@@ -209,8 +211,8 @@ namespace AnalysisMD
         /// <param name="mdb">呼び出し元のフォームの「データベースのパラメーター用クラス」</param>
         public void TransmitterIDMdbData(DataBaseData mdb)
         {
-            // Like the other calls that skip the wait, this is dropped when the data-read worker
-            // is busy.
+            // Like the other calls that skip the wait here, BackGroundDB waits when the data-read
+            // worker is busy.
             mdb.p_DataBase = DataBaseData.Database.TRANSMITTER_ID;
             //データベース処理の開始
             this.BackGroundDB(mdb);
@@ -422,6 +424,8 @@ namespace AnalysisMD
         /// <param name="mdb">呼び出し元のフォームの「データベースのパラメーター用クラス」</param>
         private void BackGroundDB(DataBaseData mdb)
         {
+            // A running data-read job would make StartBackGroundDataBase drop this request.
+            BackGroundSaveLogDataWait();
             // waitSec is used as seconds: 6000 s is 100 minutes.
             int waitSec = 6000;
             System.DateTime dtLimit = System.DateTime.Now.AddSeconds((double)waitSec);
@@ -449,7 +453,7 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 // Exceptions raised on the worker thread do not arrive here; only errors from
-                // starting or polling are logged.
+                // starting or polling are logged here.
                 clsDebugLog clsLog = new clsDebugLog();
                 clsLog.DebugLog(ex);//デバッグログ
             }
@@ -780,6 +784,20 @@ namespace AnalysisMD
                         oLog.BackupDB(mdb.p_FilePath, mdb.p_SavePath);
                         break;
                 }
+            }
+        }
+
+        /// <summary>
+        /// ログデータ取得の完了処理
+        /// </summary>
+        /// <param name="sender">イベント ハンドラを定義するメソッド</param>
+        /// <param name="e">イベント データを格納しているクラス</param>
+        private void bgwDataRead_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (e.Error != null)
+            {
+                clsDebugLog clsLog = new clsDebugLog();
+                clsLog.DebugLog(e.Error);//デバッグログ
             }
         }
 
