@@ -111,7 +111,7 @@ public class ExTextBox : TextBox {
     /// <returns></returns>
     protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData) {
         // Ctrl+V and Shift+Insert are swallowed here when pasting is off; the context menu paste
-        // goes through menu4_Click and is not blocked by this check.
+        // goes through menu4_Click, which checks pIsPaste itself.
         if (!m_isPaste) {
             if (((keyData & Keys.Control) == Keys.Control) &&
             ((keyData & Keys.KeyCode) == Keys.V) ||
@@ -228,8 +228,8 @@ public class ExTextBox : TextBox {
                 ContextMenuStrip.Items[4].Enabled = false;
             }
         }
-        // This forwards the mouse-down event to OnMouseClick rather than OnMouseDown.
-        base.OnMouseClick(e);
+        // This forwards the mouse-down event to OnMouseDown.
+        base.OnMouseDown(e);
     }
 
     protected override void OnMouseMove(MouseEventArgs e) {
@@ -313,6 +313,17 @@ public class ExTextBox : TextBox {
         Copy();
     }
     private void menu4_Click(object sender, EventArgs e) {
+        if (!m_isPaste) {
+            return;
+        }
+        string clip = Clipboard.GetText();
+        if (!m_isUpper && !isHankaku(clip)) {
+            return;
+        }
+        System.Text.Encoding enc = System.Text.Encoding.GetEncoding("Shift_JIS");
+        if (enc.GetByteCount(this.Text) + enc.GetByteCount(clip) - enc.GetByteCount(this.SelectedText) > this.pMaxByteLength) {
+            return;
+        }
         Paste();
     }
     private void menu5_Click(object sender, EventArgs e) {
