@@ -165,6 +165,14 @@ namespace AnalysisMD
             temp.PC = m_pc.Clone();
             temp.Receiver = m_receiver.Clone();
             temp.Transmitter = m_Transmitter.Clone();
+            temp.Info = m_Info;
+            temp.LogData = m_logdata;
+            temp.Near = m_near;
+            temp.Monitor = m_monitor;
+            temp.Warning = m_warning;
+            temp.ExNext = ExNext;
+            temp.ExChild = ExChild;
+            temp.ExParent = ExParent;
             return temp;
         }
     }
