@@ -330,10 +330,9 @@ namespace AnalysisMD
             int TerminalCount = 0;
             ArrayList d = new ArrayList();
 
-            // Each pass walks the same _nodreceiver subtree, so with receivercnt above 1 every
-            // terminal is added again and renumbered. For example, 3 terminals and receivercnt 2
-            // give 6 entries numbered 1 to 6.
-            for (i = 0; i < receivercnt; i++)
+            // Every pass would walk the same _nodreceiver subtree, so the subtree is walked at
+            // most once whatever receivercnt is above 0.
+            for (i = 0; i < receivercnt && i < 1; i++)
             {
                 // GetAllNodes flattens the subtree depth first, parent before children, which
                 // fixes the order in which TerminalNo is given out.
