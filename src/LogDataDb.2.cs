@@ -89,8 +89,8 @@ namespace AnalysisMD
                 // they are.
                 SettingUpdateData(tbsetting, "収録データ自動収集時間", dtLogAutoTime);
 
-                // The write has the same five-attempt, 500 ms retry as the read. The method
-                // continues after the loop whether or not one of the attempts succeeded.
+                // The write has the same five-attempt, 500 ms retry as the read. If the last
+                // attempt also fails, the exception goes to the outer catch and false is returned.
                 for (int i = 0; i < 5; i++)
                 {
                     try
@@ -103,6 +103,7 @@ namespace AnalysisMD
                         Thread.Sleep(500);
                         //ソフトを終了しない。。
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+                        if (i == 4) throw;
                     }
                 }
             }
