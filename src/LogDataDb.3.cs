@@ -46,10 +46,8 @@ namespace AnalysisMD
                     SqlCommand comm1 = new SqlCommand(query, conn);
                     comm1.CommandTimeout = this.m_dbtimeout.ndbSettingTimeOut;
                     SqlDataReader Read1 = comm1.ExecuteReader();
-                    // The null test on the reader value does not catch a database NULL, which
-                    // comes back as DBNull. Convert.ToInt32 on DBNull throws, so the whole method
-                    // returns false before any delete runs.
-                    if (Read1.Read() && (Read1["収録データ数"] != null))
+                    // A database NULL comes back as DBNull and is skipped, leaving totalnum at 0.
+                    if (Read1.Read() && (Read1["収録データ数"] != DBNull.Value))
                     {
                         totalnum = Convert.ToInt32(Read1["収録データ数"]);
                     }
@@ -220,13 +218,16 @@ namespace AnalysisMD
                 }
                 else
                 {
-                    // The new row is never added to tb, so Update has nothing to insert for it.
-                    // Only an existing row gets its unit saved.
+                    // The new row is added to tb once its unit is set, so Update inserts it.
                     dr = tb.New送信器設定Row();
                     dr.送信器ID = id;
                     dr.グループ番号 = 1;
                 }
                 dr.単位2 = unit;
+                if (dr.RowState == DataRowState.Detached)
+                {
+                    tb.Add送信器設定Row(dr);
+                }
                 adapter.Update(tb);
             }
             catch (Exception objerror)
