@@ -134,6 +134,7 @@ namespace AnalysisMD
                             {
                                 System.Threading.Thread.Sleep(500);
                                 Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+                                if (ii == 4) throw;
                             }
                         }
                     }
@@ -152,6 +153,7 @@ namespace AnalysisMD
                     {
                         tbrow[0].データ欠損警報 = 0;
                     }
+                    adapter.Update(tbrow[0]);
                 }
             }
             catch (Exception e)
@@ -301,6 +303,7 @@ namespace AnalysisMD
                         {
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+                            if (ii == 4) throw;
                         }
                     }
                 }
@@ -622,6 +625,7 @@ namespace AnalysisMD
                     {
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", ex.Number, ex.Message);
+                        if (ii == 4) throw;
                     }
                 }
                 
@@ -1049,8 +1053,9 @@ namespace AnalysisMD
 
                 mdb.Disconnect();
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                m_debug.DebugLog("ChangedPassward", e);
             }
         }
 
