@@ -260,6 +260,10 @@ namespace AnalysisMD
                     {
                         System.Threading.Thread.Sleep(500);
                         Console.WriteLine("[{0}] {1}", exception.Number, exception.Message);
+                        if (i == 4)
+                        {
+                            throw;
+                        }
                     }
                 }
             }
@@ -346,6 +350,10 @@ namespace AnalysisMD
                         {
                             System.Threading.Thread.Sleep(500);
                             Console.WriteLine("[{0}] {1}", exception.Number, exception.Message);
+                            if (i == 4)
+                            {
+                                throw;
+                            }
                         }
                     }
                 }
