@@ -325,7 +325,7 @@ namespace AnalysisMD
             {
                 if (this.IsPortOpen())
                 {
-                    Write(data, 0, data.Length);
+                    Write(data, 0, len);
                 }
                 else
                 {
