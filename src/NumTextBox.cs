@@ -162,7 +162,7 @@ public class NumTextBox : TextBox {
             {
                 // Text with a dot gives 0, not the truncated value; non-numeric text throws from
                 // Convert.
-                if (Text.IndexOf('.') <= 0)
+                if (Text.IndexOf('.') < 0)
                 {
                     ret = Convert.ToInt32(Text);
                 }
@@ -269,7 +269,7 @@ public class NumTextBox : TextBox {
 
                 else
                 {
-                    e.Handled = false;
+                    e.Handled = !m_Minus;
                 }
             }
 
@@ -362,15 +362,15 @@ public class NumTextBox : TextBox {
     public void FormatMaxMin() 
     
     {
-        // Any minus not in first position is removed, and a leading dot is dropped, before
-        // parsing.
+        // Any minus not in first position is removed, and a leading dot gets a zero before it,
+        // before parsing.
         if (Text.IndexOf("-") != 0)
         {
             Text = this.Text.Replace("-", "");
         }
         if (Text.IndexOf(".") == 0)
         {
-            Text = this.Text.Replace(".", "");
+            Text = "0" + this.Text;
         }
 
         double _num = 0;
@@ -421,7 +421,7 @@ public class NumTextBox : TextBox {
                     else
                     {
                         int _len = m_MinNum.ToString().Length - _idx - 1;
-                        Text = m_MinNum.ToString() + "".PadRight(m_DecimalLength - _len, '0');
+                        Text = m_MinNum.ToString() + "".PadRight(Math.Max(0, m_DecimalLength - _len), '0');
                     }
                 }
                 else
