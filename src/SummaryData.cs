@@ -142,8 +142,10 @@ namespace AnalysisMD
             {
                 Contents = "機器異常無し";
             }
-            // The unit-level row is written before CHName, Value and Unit are set, so those carry
-            // whatever the previous write left in this instance.
+            // The unit-level row is written with CHName, Value and Unit cleared.
+            CHName = string.Empty;
+            Value = string.Empty;
+            Unit = string.Empty;
             settingData.WriteSummaryData(this);
             for (int i = 0; i < ch.Length; i++)
             {
