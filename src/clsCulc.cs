@@ -6,6 +6,7 @@ namespace AnalysisMD
 {
     public class clsCulc
     {
+        private static readonly Random sharedRandom = new Random();
 
         #region -- MSユーザーフォームの階調関数
 
@@ -105,11 +106,11 @@ namespace AnalysisMD
             double dCoef = System.Math.Pow(10, iDigits);
             if (dValue > 0)
             {
-                return System.Math.Ceiling(dValue * dCoef) / dCoef;
+                return (double)(System.Math.Ceiling((decimal)dValue * (decimal)dCoef) / (decimal)dCoef);
             }
             else
             {
-                return System.Math.Floor(dValue * dCoef) / dCoef;
+                return (double)(System.Math.Floor((decimal)dValue * (decimal)dCoef) / (decimal)dCoef);
             }
         }
         /// <summary>
@@ -231,7 +232,7 @@ namespace AnalysisMD
 
             if (seed == -1)
             {
-                ro = new Random();
+                ro = sharedRandom;
             }
             else
             {
@@ -257,7 +258,7 @@ namespace AnalysisMD
             double right = 0;
             if (seed == -1)
             {
-                ro = new Random();
+                ro = sharedRandom;
             }
             else
             {
