@@ -332,8 +332,7 @@ class clsPrintExe
                 // The document is stored in a field because the thread entry point takes no
                 // arguments.
                 m_Print = Print;
-                ////縦向きで印刷
-                Print.DefaultPageSettings.Landscape = false;
+                Print.DefaultPageSettings.Landscape = m_Landscape;
                 this.ThreadPrint();
             }
         }
@@ -354,7 +353,14 @@ class clsPrintExe
     //原稿を印刷
     private void PrintInBackground()
     {
-        m_Print.Print();
+        try
+        {
+            m_Print.Print();
+        }
+        catch (Exception ex)
+        {
+            System.Windows.Forms.MessageBox.Show(ex.Message);
+        }
     }
 }
 }
