@@ -293,7 +293,7 @@ public class clsGraphic
         float LineWidth_sk = 10.1f;
         DashStyle ds_sk = DashStyle.Solid;
         LineCap LineCap_sk = LineCap.Flat;
-        Pen myPen_sk = new Pen(Color.Black);
+        Pen myPen_sk = new Pen(cl);
         LineTo(x, y, cl, LineWidth_sk, ds_sk, LineCap_sk, myPen_sk);
     }
       
@@ -310,7 +310,7 @@ public class clsGraphic
         }
         // Draws from the last remembered point, then moves that point to the end, so successive
         // calls form a connected line.
-        _g.DrawLine(MyPen, Convert.ToInt32(kx * xOld), Convert.ToInt32(ky * yOld), Convert.ToInt32(kx * x), Convert.ToInt32(ky * y));
+        _g.DrawLine(_myPen, Convert.ToInt32(kx * xOld), Convert.ToInt32(ky * yOld), Convert.ToInt32(kx * x), Convert.ToInt32(ky * y));
         xOld = x;
         yOld = y;
     }
