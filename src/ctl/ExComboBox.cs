@@ -229,6 +229,7 @@ namespace AnalysisMD.ctl
         /// </summary>
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
             // Only digits and backspace pass. Minus signs, decimal points and Enter are blocked
             // here. Enter then moves focus only when pAutoNextFocus is true.
             if (mNumMode)
