@@ -42,6 +42,7 @@ namespace AnalysisMD.ctl
 
         public void FlushStart()
         {
+            this.m_tmrWatch.Dispose();
             TimerCallback timerDelegate = new TimerCallback(this.OnTimer);
             // The timer fires at once and then every Interval milliseconds. With Interval 0 the
             // period is 0, so it fires only once and no blinking follows.
@@ -57,6 +58,21 @@ namespace AnalysisMD.ctl
 
         private void OnTimer(object StateObj)
         {
+            if (!this.IsHandleCreated || this.IsDisposed)
+            {
+                return;
+            }
+            if (this.InvokeRequired)
+            {
+                try
+                {
+                    this.BeginInvoke(new TimerCallback(this.OnTimer), StateObj);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                return;
+            }
             if (this.Blink)
             {
                 // m_FlushMode is true while the flush colors are shown. A full on-off cycle takes
@@ -78,7 +94,7 @@ namespace AnalysisMD.ctl
                         // Hz, 400 ms beep.
                         if (this.SoundSelect == 0)
                         {
-                            Console.Beep(0x9c4, 400);
+                            ThreadPool.QueueUserWorkItem(delegate { Console.Beep(0x9c4, 400); });
                         }
                         else if (this.SoundSelect == 1)
                         {
@@ -90,7 +106,7 @@ namespace AnalysisMD.ctl
                         }
                         else
                         {
-                            Console.Beep(0x9c4, 400);
+                            ThreadPool.QueueUserWorkItem(delegate { Console.Beep(0x9c4, 400); });
                         }
                     }
                     this.m_FlushMode = true;
@@ -105,6 +121,10 @@ namespace AnalysisMD.ctl
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+            }
+            if (disposing && (this.m_tmrWatch != null))
+            {
+                this.m_tmrWatch.Dispose();
             }
             base.Dispose(disposing);
         }
