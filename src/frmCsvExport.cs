@@ -431,7 +431,7 @@ namespace AnalysisMD
                         _isovermax = true;
                     }
                     // The first read error stops further transmitters. Rows already merged are
-                    // still written.
+                    // not written, and the error is reported.
                     if (_mdbdata.p_strErrMsg != string.Empty)
                     {
                         break;
@@ -440,9 +440,9 @@ namespace AnalysisMD
                     Thread.Sleep(10);
                     Application.DoEvents();
                 }
-                // An empty result covers both a read error and a period with no records. The
+                // A read error and a period with no records both skip the write. The
                 // message below tells them apart by p_strErrMsg.
-                if (_dttable.Rows.Count != 0)
+                if (_dttable.Rows.Count != 0 && _mdbdata.p_strErrMsg == string.Empty)
                 {
                     //CSVファイル出力
                     CSVStatus(CsvStatus.CSVWRITE);
@@ -738,7 +738,7 @@ namespace AnalysisMD
                         // from its own time up to the next record, one per 収録間隔 seconds. For
                         // example, 10:00 to 10:05 at 60 s gives 5 rows, at 10:00 to 10:04, and the
                         // 10:05 record then follows as itself.
-                        if ((Convert.ToInt32(_row[i]["CH1"]) == 65536))
+                        if (_row[i]["CH1"] != DBNull.Value && (Convert.ToInt32(_row[i]["CH1"]) == 65536))
                         {
                             DateTime _dt1 = Convert.ToDateTime(_row[i]["日付"]);
                             if (i + 1 < _row.Length)
