@@ -145,7 +145,7 @@ namespace AnalysisMD
                     // A CH1 value of 65536 marks a gap row: instead of one grid row, the span up
                     // to the next record is filled with placeholder rows, one per recording
                     // interval.
-                    if (Convert.ToInt32(wLogs[wA]["CH1"]) == 65536)
+                    if (wLogs[wA]["CH1"] != DBNull.Value && Convert.ToInt32(wLogs[wA]["CH1"]) == 65536)
                     {
                         DateTime wTime = Convert.ToDateTime(wLogs[wA]["日付"]);
                         if (wA + 1 < wLogs.Length)
@@ -172,7 +172,7 @@ namespace AnalysisMD
                                     dgvLogData.Rows[wrowNo].Cells[0].Value = wTime.ToString("yyyy/MM/dd HH:mm:ss");
                                     m_terminal.LogData.LogRecordDate.Add(wTime);
                                     //受信不良コードをもとに工場調査データに変換
-                                    wChDatas[0].Data.Add(32763);
+                                    wChDatas[0].Data.Add(32771);
                                     wChDatas[0].UnitList.Add(wLogs[wA].単位1);
                                     dgvLogData.Rows[wrowNo].Cells[1].Value = p_MenuForm.ParametersChange(32771, wLogs[wA].単位1);
                                     // CH2 gets a filler value only when it is also 65536.
@@ -183,7 +183,7 @@ namespace AnalysisMD
                                         if (Convert.ToInt32(wLogs[wA]["CH2"]) == 65536)
                                         {
                                             //受信不良コードをもとに工場調査データに変換
-                                            wChDatas[1].Data.Add(32763);
+                                            wChDatas[1].Data.Add(32771);
                                             wChDatas[1].UnitList.Add(wLogs[wA].単位2);
                                             dgvLogData.Rows[wrowNo].Cells[2].Value = p_MenuForm.ParametersChange(32771, wLogs[wA].単位2);
                                         }
@@ -278,6 +278,8 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog("btnTransferPrint_Click", ex);
+                btnTransfer.Enabled = false;
+                m_msg.MessageShow(this, ex.Message, "データ転送", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button2);
             }
             finally
             {
