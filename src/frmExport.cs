@@ -433,6 +433,7 @@ namespace AnalysisMD
 			for (int i = 0; i < this.dgvTransmitterItiran.RowCount; i++)
 			{
 				this.dgvTransmitterItiran.Rows[i].Cells[0].Value = false;
+				this.dgvTransmitterItiran.Rows[i].Cells[0].ReadOnly = false;
 
 			}
 		}
