@@ -46,6 +46,7 @@ namespace AnalysisMD
 
         private void frmGraphDataDisplay_FormClosing(object sender,FormClosingEventArgs e)
 		{
+            m_closing = true;
             dgvGraphData.Rows.Clear();
             dgvGraphData.Dispose();
 		}
@@ -163,9 +164,13 @@ namespace AnalysisMD
 				_ar.Add(_lm);
 
 				//非同期になるため、ここで列数分ループ
+				try
+				{
 				this.Invoke((MethodInvoker)delegate()
 				{
-					for(int j=0;j<_cd.Length;j++)
+					if(m_closing) return;
+					// Only CH1 and CH2 are gathered, so one column is added for each of them.
+					for(int j=0;j<2;j++)
 					{
 						DataGridViewTextBoxColumn _dgvc = new DataGridViewTextBoxColumn();
 						string _strHeader = string.Empty;
@@ -190,11 +195,19 @@ namespace AnalysisMD
 						dgvGraphData.Columns.Add(_dgvc);
 					}
 				});
+				}
+				catch(InvalidOperationException)
+				{
+					return;
+				}
 			}
 
 			// Rows are added only after every transmitter's columns exist.
+			try
+			{
 			this.BeginInvoke((MethodInvoker)delegate()
             {
+                if(m_closing) return;
                 progGraphData.Minimum = 0;
                 progGraphData.Maximum = iMaxLoopCount;
                 for(int i=0;i<iMaxLoopCount;i++)
@@ -229,9 +242,14 @@ namespace AnalysisMD
                 statusStrip1.Visible = false;
 				this.Focus();
             });
+			}
+			catch(InvalidOperationException)
+			{
+			}
 		}
 
         private GraphData m_graph = new GraphData();
+        private volatile bool m_closing = false;
 
         private class LogMatrix
         {
