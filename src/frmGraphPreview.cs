@@ -363,9 +363,10 @@ namespace AnalysisMD
             }
 
             // This stays empty when gpLevel.Text matches none of the three level names or when
-            // writing fails. The finally block still writes the history entry and shows the
-            // success message in those cases, just with blank signature content.
+            // writing fails. When no level name matches, the finally block still writes the
+            // history entry and shows the success message, just with blank signature content.
             string OpecomOldValue = string.Empty;
+            bool isSaved = false;
 
             // Slots 1, 2 and 3 of Esignature hold the low, middle and high signatures. Each new
             // line is "level,datetime,name," ending in CRLF, so the comment column is always empty
@@ -424,6 +425,7 @@ namespace AnalysisMD
                 {
                     System.IO.File.Delete(UNfilename);
                 }
+                isSaved = true;
 
                 //ボタンを戻す
                 SelectSingnature();
@@ -434,21 +436,28 @@ namespace AnalysisMD
             catch (Exception ex)
             {
                 m_debug.DebugLog(ex);
+                if (!isSaved)
+                {
+                    m_msg.MessageShowDefault1(this, "署名を追加できませんでした", "電子署名", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             finally
             {
-                //作業履歴ファイル登録
-                using(LogDataDb cLog = new LogDataDb())
+                if (isSaved)
                 {
-                    cLog.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "電子署名"
-                        , "電子記録に署名追加", m_data.User.Comment,
-                        "[署名したファイル名]\r\n" + filename + "\r\n[署名内容]\r\n" + OpecomOldValue);
-                }
+                    //作業履歴ファイル登録
+                    using(LogDataDb cLog = new LogDataDb())
+                    {
+                        cLog.InsertOperationHistory(m_data.User.UserID, m_data.User.FullName, "電子署名"
+                            , "電子記録に署名追加", m_data.User.Comment,
+                            "[署名したファイル名]\r\n" + filename + "\r\n[署名内容]\r\n" + OpecomOldValue);
+                    }
 
-                // DoEvents lets the preview repaint after InvalidatePreview, before the modal
-                // message box blocks the UI thread.
-                Application.DoEvents();
-                m_msg.MessageShowDefault1(this,"署名を追加しました", "電子署名", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    // DoEvents lets the preview repaint after InvalidatePreview, before the modal
+                    // message box blocks the UI thread.
+                    Application.DoEvents();
+                    m_msg.MessageShowDefault1(this,"署名を追加しました", "電子署名", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
             }
         }
         /// <summary>
