@@ -387,7 +387,7 @@ namespace AnalysisMD
             // The end may be at most one calendar year after the start. For example, a start of
             // 2023/03/01 10:00 allows an end up to 2024/03/01 10:00.
             DateTime lastday = date_after.AddYears(1);  // 実質1年
-            if (date_before > lastday)
+            if (date_before < date_after || date_before > lastday)
             {
                 m_msg.MessageShowDefault1(this, "範囲を１年以内で設定して下さい。", "トレンドグラフ設定"
                                             , MessageBoxButtons.OK, MessageBoxIcon.Warning);
