@@ -193,8 +193,8 @@ namespace AnalysisMD
 
             string _filepath = _savepth + "/Monitor_Data.csv";
 
-            // Saves the CSV about once a minute. The write is queued to the UI thread with
-            // BeginInvoke because the grid cells are read inside WriteItiran. m_iswatch keeps the
+            // Saves the CSV about once a minute. The write is run on the UI thread with
+            // Invoke because the grid cells are read inside WriteItiran. m_iswatch keeps the
             // save and mail branches from starting while the other is in progress, and FormClosing
             // waits on it.
             if (!m_iswatch && m_itiranautocount > 600) // 60sec
@@ -205,7 +205,7 @@ namespace AnalysisMD
 
                 try
                 {
-                    this.BeginInvoke(new MethodInvoker(delegate ()
+                    this.Invoke(new MethodInvoker(delegate ()
                     {
                         if (Directory.Exists(_savepth))
                         {
@@ -474,8 +474,8 @@ namespace AnalysisMD
                                     default:
                                         _sw.Write(string.Empty + ",");
                                         break;
-                                    case 0:
-                                        // 未開始
+                                    case 2:
+                                        // 停止中
                                         _sw.Write("収録停止中" + ",");
                                         break;
                                     case 1:
