@@ -142,7 +142,11 @@ namespace AnalysisMD
                 p_MenuForm.ThreadingMonitorExit();
             }
 
-            ManualFlagWait();
+            if (!ManualFlagWait())
+            {
+                p_MenuForm.p_IsManual = false;
+                return;
+            }
 
             p_MenuForm.ThreadingMonitorEnter();
             List<TransmitterInfo[]> tninfos = new List<TransmitterInfo[]>();
@@ -168,8 +172,8 @@ namespace AnalysisMD
             // Redraws the tree so the new Info values show.
             p_MenuForm.treeNetwork.Refresh();
 
-            // The manual flag is cleared and the button relabelled only when the whole sequence
-            // reaches this point.
+            // The button is relabelled only when the whole sequence reaches this point; the manual
+            // flag is also cleared when the wait ends in a timeout or a cancel.
             p_MenuForm.p_IsManual = false;
             btnCancel.Text = "閉じる";
         }
