@@ -149,9 +149,8 @@ namespace AnalysisMD
         }
         private void 切り取りToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // A failed permission check still leaves an empty node in m_nodCopy, so a later paste
-            // adds a blank node.
-            m_nodeCopy = new ExTreeNode();
+            // A failed permission check leaves m_nodCopy empty, so a later paste adds nothing.
+            m_nodeCopy = null;
             if (m_tree.IsChangeRooting() == true)
             {
                 m_nodeCopy = treeNetwork.SelectedNode.Clone() as ExTreeNode;
