@@ -82,7 +82,7 @@ namespace AnalysisMD
                 string fileName = string.Empty;
                 string strData = string.Empty;
                 // A null filepath is not equal to string.Empty, so it would reach Path.GetFileName
-                // and the FileStream and throw into the silent catch. Callers pass string.Empty to
+                // and the FileStream and throw into the catch, which returns the error message. Callers pass string.Empty to
                 // send without an attachment.
                 if (filepath != string.Empty)
                 {
@@ -112,7 +112,7 @@ namespace AnalysisMD
                 // with whatever protocol the client picks itself; otherwise one attempt is made
                 // per checked protocol, in the order TLS 1.2, 1.1, 1.0, SSL3, SSL2. With automatic
                 // selection off and no protocol checked, no is 0 and lSsl[0] would throw, which
-                // the outer catch swallows so the method returns an empty string.
+                // the outer catch turns into a returned error message.
                 int no = 3;
                 if (pc.IsAutoSSLTLS == false)
                 {
@@ -178,13 +178,13 @@ namespace AnalysisMD
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                return ex.Message;
             }
 
-            // An empty string means success. An exception anywhere in the try block is swallowed,
-            // so the caller gets whatever strRet held at that moment, which can be empty even
-            // though nothing was sent.
+            // An empty string means success. An exception anywhere in the try block is returned
+            // as its message, so the caller does not get an empty string for it.
             return strRet;
         }
        
@@ -1304,6 +1304,7 @@ namespace AnalysisMD
         /// <returns></returns>
         private bool TreeRegProcess()
         {
+            bool isregowner = false;
             try
             {
                 
@@ -1317,6 +1318,7 @@ namespace AnalysisMD
                         return true;
                     }
                     m_isregduring = true;
+                    isregowner = true;
 
                     if (m_isReconnection == true)
                     {
@@ -1416,7 +1418,10 @@ namespace AnalysisMD
             }
             finally
             {
-                m_isregduring = false;
+                if (isregowner)
+                {
+                    m_isregduring = false;
+                }
             }
 
             return true;
