@@ -144,13 +144,18 @@ namespace AnalysisMD
                     // disabling it triggers reads that flag to build its label.
                     p_IsAutoLogCollected = true;
 
-                    LogAutoStatus(false);
+                    try
+                    {
+                        LogAutoStatus(false);
 
-                    LogDataAutoRead(m_data.Terminals);
+                        LogDataAutoRead(m_data.Terminals);
+                    }
+                    finally
+                    {
+                        p_IsAutoLogCollected = false;
 
-                    p_IsAutoLogCollected = false;
-
-                    LogAutoStatus(true);
+                        LogAutoStatus(true);
+                    }
 
                     // Recording the completion time both in memory and in the database lets the
                     // missed-run checks in LogAutoCollectionRestart find it after a restart.
@@ -898,23 +903,27 @@ namespace AnalysisMD
                 m_mdbopr.UpdateTransmitterNumUnit(_mdbdata);
 
                 //DB操作の結果を表示。
+                string _errmsg = _mdbdata.p_strErrMsg;
                 this.BeginInvoke((MethodInvoker)(() =>
                 {
-                    if (_mdbdata.p_strErrMsg == "データベース容量不足")
+                    if (_errmsg == "データベース容量不足")
                     {
                         m_msg.MessageShowDefault1(null, "データベース容量が不足しているため、収録データを保存できませんでした。", "収録データ収集",
                             MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     }
-                    else if (_mdbdata.p_strErrMsg != string.Empty)
+                    else if (_errmsg != string.Empty)
                     {
-                        _mdbdata.p_User.UserID = "自動動作";
-                        _mdbdata.p_User.FullName = string.Empty;
-                        _mdbdata.p_Class = "収録データ収集";
-                        _mdbdata.p_Content = "収録データ保存失敗";
-                        _mdbdata.p_Comment = string.Empty;
-                        _mdbdata.p_Detail = _mdbdata.p_strErrMsg;
+                        using (DataBaseData _errdata = new DataBaseData())
+                        {
+                            _errdata.p_User.UserID = "自動動作";
+                            _errdata.p_User.FullName = string.Empty;
+                            _errdata.p_Class = "収録データ収集";
+                            _errdata.p_Content = "収録データ保存失敗";
+                            _errdata.p_Comment = string.Empty;
+                            _errdata.p_Detail = _errmsg;
 
-                        m_mdbopr.OperationDataBase(_mdbdata);
+                            m_mdbopr.OperationDataBase(_errdata);
+                        }
 
                         m_msg.MessageShow(Message.Select.LogSaveNG);
                     }
