@@ -418,7 +418,7 @@ namespace AnalysisMD
                 // loss as done. Example: LossStartNum 501 removes 500 and retries from there.
                 if (templog.LossStartNum > 0 && _terminal.LogData.Retry > 0)
                 {
-                    cnt = _terminal.LogData.LossStartNum - 1;
+                    cnt = templog.LossStartNum - 1;
                     _terminal.LogData.TotalNum -= cnt;
                     _terminal.LogData.Retry -= 1;
                     _terminal.LogData.IsEnableDeficit = false;
