@@ -121,7 +121,7 @@ namespace AnalysisMD
         }
         public void ErrorMessageShowDialog(string msg, string title, MessageBoxIcon msgico)
         {
-            ErrorMessageShow(msg, title, MessageBoxButtons.OK, msgico);
+            ErrorMessageShowDialog(msg, title, MessageBoxButtons.OK, msgico);
         }
         public void ErrorMessageShowDialog(string msg, string title, MessageBoxButtons msgbtn, MessageBoxIcon msgico)
         {
