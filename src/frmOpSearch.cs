@@ -67,11 +67,12 @@ namespace AnalysisMD
                 m_dtend = DateTime.Now;
             }
 
-            ucPeriod1.dtEnd.Value = m_dtend;
-            ucPeriod1.ucEndTime.cmbHour.Text = m_dtend.Hour.ToString("00");
+            DateTime endShown = m_dtend.AddMinutes(1);
+            ucPeriod1.dtEnd.Value = endShown;
+            ucPeriod1.ucEndTime.cmbHour.Text = endShown.Hour.ToString("00");
             // The end minute is shown one past the stored minute; for example 10:25 fills the
             // combo boxes as 10 and 26.
-            ucPeriod1.ucEndTime.cmbMin.Text = (m_dtend.Minute + 1).ToString("00");
+            ucPeriod1.ucEndTime.cmbMin.Text = endShown.Minute.ToString("00");
 
             // This overrides the true set above with the saved choice. When it is false and the
             // user-ID box stays hidden and unchecked, no search branch runs. The form then closes
