@@ -73,13 +73,13 @@ namespace AnalysisMD.uc
           case "20min":
           case "25min":
           case "30min":
-            dgvPoling.Columns[3].HeaderText = "時間(min)";
+            dgvPoling.Columns[3].HeaderText = "時間(sec)";
             m_MonitorValue = Convert.ToInt32(cmbMonitorValue.Text.Replace("min", "")) * 60;
             break;
           case "1hour":
           case "3hour":
           case "6hour":
-            dgvPoling.Columns[3].HeaderText = "時間(hour)";
+            dgvPoling.Columns[3].HeaderText = "時間(sec)";
             m_MonitorValue = Convert.ToInt32(cmbMonitorValue.Text.Replace("hour", "")) * 3600;
             break;
           // Covers "設定無し" and any unlisted text, so every row shows 0.
