@@ -185,8 +185,8 @@ namespace AnalysisMD
             // 1 is zero-padded to decimalLength digits, e.g. 3 gives "001".
             string strMin = 1.ToString("d" + decimalLength.ToString());
             // The point goes decimalLength places from the right, so "001" becomes ".001", i.e.
-            // 0.001. When txtHi.pDecimalLength is 0, the padded digits parse as 1.
-            if (txtHi.pDecimalLength != 0)
+            // 0.001. With decimalLength 0 there is no point and the step is 1.
+            if (decimalLength != 0)
             {
                 strMin = strMin.Insert(strMin.Length - decimalLength, ".");
             }
