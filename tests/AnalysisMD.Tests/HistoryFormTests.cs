@@ -382,6 +382,9 @@ namespace AnalysisMD.Tests
             using (var menu = new MenuWindow())
             {
                 Records(0x210001, Day);
+                // a gap marker for two intervals, transferred as a row of the bad-reception code at each
+                MenuWindow.Sql("UPDATE 収録データ SET CH1 = 65536, CH2 = 65536 WHERE 送信器ID = @p0 AND 日付 = @p1", 0x210001, Day.AddMinutes(2));
+                MenuWindow.Sql("DELETE FROM 収録データ WHERE 送信器ID = @p0 AND 日付 = @p1", 0x210001, Day.AddMinutes(3));
                 // the interval a collection keeps beside its records
                 menu.Field<GlobalData>("m_data").PC.TbTrn.Rows.Cast<ds.dsLogData.送信器設定Row>().First(r => r.送信器ID == 0x210001).収録間隔 = 60;
                 menu.Click("データ転送ToolStripMenuItem_Click");
@@ -407,7 +410,7 @@ namespace AnalysisMD.Tests
                     Click(transfer, "btnTransfer_Click");
                     Assert.Contains(to[1], menu.Answer("OK", 60));
                 }
-                Assert.Equal(Rows(0x210001), Rows(0x210002));
+                Assert.Equal(Rows(0x210001).Replace(",65536,65536;", ",32771,32771;" + Day.AddMinutes(3) + ",32771,32771;"), Rows(0x210002));
                 Assert.Equal(1, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "データ転送完了"));
                 menu.Ui(() => { transfer.Close(); return 0; });
             }

@@ -181,11 +181,14 @@ namespace AnalysisMD.Tests
             {
                 Assert.True(db.InsertWarningHistory(warning));
                 Assert.True(db.InsertDataLossHistory(trn, at.AddMinutes(30), warning, true));
+                // a loss at the time of the alarm row marks that row
+                Assert.True(db.InsertDataLossHistory(trn, at, warning, true));
 
                 var rows = Rows(db.ReadWarningHistoryName("冷凍庫", ref m_msg));
                 Assert.Equal(2, rows.Length);
                 Assert.Equal(new object[] { -18.5f, "℃", 1, 2 }, new object[] { rows[0].CH1, rows[0].単位1, rows[0].CH1測定警報, rows[0].機器異常警報 });
                 Assert.Equal(1, rows[1].データ欠損警報);
+                Assert.Equal(1, rows[0].データ欠損警報);
                 Assert.Equal(at.AddMinutes(30), Rows(db.ReadWarningHistoryNamePeriod("冷凍庫", at.AddMinutes(1), at.AddHours(1), ref m_msg)).Single().発生日時);
                 Assert.Equal(2, db.ReadWarningHistoryPeriod(at, at.AddHours(1), ref m_msg).Rows.Count);
                 Assert.Empty(Rows(db.ReadWarningHistoryNamePeriod("冷蔵庫", at, at.AddHours(1), ref m_msg)));

@@ -117,6 +117,13 @@ namespace AnalysisMD.Tests
                 string text = Text(menu, mail, "txtLog");
                 Assert.True(Regex.Matches(text, @"送信成功\r\n(.|\n)*?250-(.|\n)*?接続時間:[1-9]").Count == 3, text);
                 Assert.Equal(3, Directory.GetFiles("/tmp/analysismd-mail/new").Count(f => File.ReadAllText(f).Contains(to)));
+
+                // no protocol left to try is a failure, not a mail sent
+                PCData pc = menu.Field<GlobalData>("m_data").PC;
+                pc.IsAutoSSLTLS = pc.IsTLS1_2 = pc.IsTLS1_1 = pc.IsTLS1_0 = pc.IsSSL3 = pc.IsSSL2 = false;
+                Press(menu, mail, "btnStart");
+                Assert.NotNull(menu.Answer("OK", 60));
+                Assert.Contains("送信失敗", Text(menu, mail, "txtLog"));
             }
         });
 

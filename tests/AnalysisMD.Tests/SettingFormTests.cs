@@ -171,6 +171,13 @@ namespace AnalysisMD.Tests
                 Assert.True(menu.Until(() => status.Text == "読込完了"));
                 ucCH ch = F<ucCH>(f, "ucCH1");
                 menu.Ui(() => ch.chkHi.Checked = true);
+                // a value typed with a leading point is a fraction when the box is left
+                Assert.Equal("0.5", menu.Ui(() =>
+                {
+                    ch.txtHi.Text = ".5";
+                    typeof(NumTextBox).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(ch.txtHi, new object[] { EventArgs.Empty });
+                    return ch.txtHi.Text;
+                }));
                 menu.Ui(() => ch.txtHi.Text = "10.0");
                 Press(f, "btnWrite_Click");
                 Assert.NotNull(menu.Answer("Yes"));
