@@ -552,7 +552,7 @@ namespace AnalysisMD
 
         private bool ComPortAcsess()
         {
-            string errmessage = string.Empty;
+            string portname = string.Empty;
             SettingData setting = new SettingData();
             m_com.PC = m_data.PC;
 
@@ -561,16 +561,16 @@ namespace AnalysisMD
 
                 // A port is searched for automatically, and the serial port is saved to the log
                 // database whether or not the search succeeded.
-                errmessage = m_com.PortAutoSerach();
+                portname = m_com.PortAutoSerach();
 
-                if (errmessage == string.Empty)
+                if (portname == string.Empty)
                 {
                     m_counter.portopenCount = 0;
                     m_counter.isWatch = false;
 
                     lddb.UpdateSerilPort(m_com.PC.SerialPort);
-                    // The return value is inverted: false means a port was found and opened, true
-                    // means the search failed. PortErrorWatch relies on this.
+                    // No port answered: false. True means the receiver was found, as PortErrorWatch
+                    // and the start expect.
                     return false;
                 }
                 else
