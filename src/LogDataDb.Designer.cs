@@ -660,11 +660,11 @@ namespace AnalysisMD
                 ds.dsLogData.パスワード履歴DataTable dataTableByUseIDGroup = ta.GetDataByUseIDGroup();
                 for (int i = 0; i < dataTableByUseIDGroup.Rows.Count; i++)
                 {
-                    ds.dsLogData.パスワード履歴DataTable datatable = ta.GetDataByOrderBy((string) dataTableByUseIDGroup[i].ユーザーID);
+                    ds.dsLogData.パスワード履歴DataTable datatable = ta.GetDataByOrderBy(dataTableByUseIDGroup[i].ユーザーID);
                     if (datatable.Rows.Count > (num + 1))
                     {
-                        ta.DeleteNo((string) dataTableByUseIDGroup[i].ユーザーID, datatable.Rows.Count - (num + 1));
-                        datatable = ta.GetDataByOrderBy((string) dataTableByUseIDGroup[i].ユーザーID);
+                        ta.DeleteNo(dataTableByUseIDGroup[i].ユーザーID, datatable.Rows.Count - (num + 1));
+                        datatable = ta.GetDataByOrderBy(dataTableByUseIDGroup[i].ユーザーID);
                         for (int j = 0; j < datatable.Rows.Count; j++)
                         {
                             datatable[j].No = j + 1;

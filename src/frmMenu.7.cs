@@ -32,19 +32,19 @@ namespace AnalysisMD {
                 // a second export.
                 this.m_isautocsvstart = false;
                 this.m_isonecsv = false;
-                ExTreeNode[] array = (ExTreeNode[]) m_data.Terminals;
+                ExTreeNode[] array = m_data.Terminals;
                 // With no terminals the latch is already cleared, so nothing is exported until the
                 // next trigger.
                 if ((array.Length == 0)) {
                     return true;
                 }
-                PCData pc = (PCData) m_data.PC;
+                PCData pc = m_data.PC;
                 // The window covers the 24 hours ending at today's dtCSVEnd time of day; with
                 // dtCSVEnd at 08:00 it runs from 08:00 yesterday to 08:00 today.
                 DateTime time2 = (now.Date + pc.dtCSVEnd.TimeOfDay);
                 DataBaseData _data = new DataBaseData();
-                _data.p_dtStart = (time2.AddDays((double)-1.0));
-                _data.p_dtEnd = (DateTime) time2;
+                _data.p_dtStart = time2.AddDays(-1.0);
+                _data.p_dtEnd = time2;
                 // Hand the query a copy of the terminal array so changes to m_data.Terminals
                 // during the export do not affect it.
                 _data.p_Terminals = (ExTreeNode[]) array.Clone();
