@@ -120,7 +120,7 @@ namespace AnalysisMD.ds
         [Serializable]
         public class 収録データDataTable : TypedTable<収録データRow>
         {
-            // LogDataDb.4.cs の Access 用 CREATE TABLE（主キーは ChangedPassward で付く）
+            // LogDataDb.History.cs の Access 用 CREATE TABLE（主キーは ChangedPassward で付く）
             public 収録データDataTable() : base("収録データ", "日付 DateTime, 送信器ID Int32, CH1 Single, 単位1 String, CH2 Single, 単位2 String, 収録間隔 Int32", "日付,送信器ID") { }
             protected 収録データDataTable(SerializationInfo info, StreamingContext context) : base(info, context) { }
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) { return new 収録データRow(builder); }
