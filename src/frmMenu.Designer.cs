@@ -7,7 +7,7 @@ namespace AnalysisMD
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
-        // InitializeComponent (frmMenu.8.cs) で生成するコントロール
+        // InitializeComponent (frmMenu.InitializeComponent.cs) で生成するコントロール
         // (他のフォームからも参照するため internal)
         internal System.Windows.Forms.MenuStrip menuStrip1;
         internal System.Windows.Forms.ToolStripMenuItem 操作ToolStripMenuItem;
