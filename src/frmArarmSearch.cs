@@ -108,11 +108,12 @@ namespace AnalysisMD
             // The end date is clamped the same way as the start, for the same reason.
             if (m_dtend < ucPeriod1.dtEnd.MinDate)
                 m_dtend = ucPeriod1.dtEnd.MinDate;
-            ucPeriod1.dtEnd.Value = m_dtend.AddMinutes(1).Date;
-            ucPeriod1.ucEndTime.cmbHour.Text = m_dtend.AddMinutes(1).Hour.ToString("00");
+            DateTime endShown = m_dtend.AddMinutes(1);
+            ucPeriod1.dtEnd.Value = endShown;
+            ucPeriod1.ucEndTime.cmbHour.Text = endShown.Hour.ToString("00");
             // The end minute is shown one past the stored value, so a stored end of 10:29 appears
             // as 10:30.
-            ucPeriod1.ucEndTime.cmbMin.Text = m_dtend.AddMinutes(1).Minute.ToString("00");
+            ucPeriod1.ucEndTime.cmbMin.Text = endShown.Minute.ToString("00");
 
             // Chk
             chkPeriod.Checked = Properties.Settings.Default.IsWarningPeriod;
