@@ -82,8 +82,8 @@ namespace AnalysisMD
                 string fileName = string.Empty;
                 string strData = string.Empty;
                 // A null filepath is not equal to string.Empty, so it would reach Path.GetFileName
-                // and the FileStream and throw into the catch, which returns the error message. Callers pass string.Empty to
-                // send without an attachment.
+                // and the FileStream and throw into the catch, which returns the error message.
+                // Callers pass string.Empty to send without an attachment.
                 if (filepath != string.Empty)
                 {
                     // アタッチするファイル名を取得
