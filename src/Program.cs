@@ -14,14 +14,15 @@ namespace AnalysisMD
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            if (args.Length > 0)
+            frmMenu form = args.Length > 0 ? new frmMenu(args[0]) : new frmMenu();
+            ApplicationContext context = new ApplicationContext(form);
+            if (Type.GetType("Mono.Runtime") != null)
             {
-                Application.Run(new frmMenu(args[0]));
+                // Mono ends the message loop by a quit message to the main window. When the window closes inside a
+                // DoEvents loop (a database wait), that loop takes the message, so the loop is ended once it is idle.
+                form.FormClosed += delegate { context.MainForm = null; Application.Idle += delegate { Application.ExitThread(); }; };
             }
-            else
-            {
-                Application.Run(new frmMenu());
-            }
+            Application.Run(context);
         }
     }
 }
