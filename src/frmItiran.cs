@@ -193,10 +193,10 @@ namespace AnalysisMD
 
             string _filepath = _savepth + "/Monitor_Data.csv";
 
-            // Saves the CSV about once a minute. The write is run on the UI thread with
-            // Invoke because the grid cells are read inside WriteItiran. m_iswatch keeps the
-            // save and mail branches from starting while the other is in progress, and FormClosing
-            // waits on it.
+            // Saves the CSV about once a minute. The write is queued to the UI thread with
+            // BeginInvoke because the grid cells are read inside WriteItiran, and m_iswatch is
+            // cleared once it has run. m_iswatch keeps the save and mail branches from starting
+            // while the other is in progress, and FormClosing waits on it.
             if (!m_iswatch && m_itiranautocount > 600) // 60sec
             {
                 m_iswatch = true;
@@ -205,19 +205,20 @@ namespace AnalysisMD
 
                 try
                 {
-                    this.Invoke(new MethodInvoker(delegate ()
+                    this.BeginInvoke(new MethodInvoker(delegate ()
                     {
                         if (Directory.Exists(_savepth))
                         {
                             WriteItiran(_filepath);
                         }
+                        m_iswatch = false;
                     }));
                 }
                 catch (Exception)
                 {
                     // フォームが閉まっているのに動作する場合の対策
+                    m_iswatch = false;
                 }
-                m_iswatch = false;
             }
 
             // メール送信
