@@ -495,6 +495,7 @@ namespace AnalysisMD.Tests
                 Assert.True(menu.Until(() => F<Button>(merge, "btnClose").Enabled && Rows(0x210001) != string.Empty, 60));
                 File.Delete(file);
                 Assert.Equal(rows, Rows(0x210001));
+                menu.Ui(() => { merge.Close(); return 0; });
             }
         });
 
