@@ -1040,11 +1040,13 @@ namespace AnalysisMD
                 // The watch timer is stopped before the database is deleted so its callback cannot
                 // touch the database while it is being replaced.
                 m_tmrWatch.Dispose();
-                // The existing database is deleted before decryption; if decryption or restore
-                // then throws, the catch only logs it and the application still exits, leaving no
-                // database behind.
+                // The file is decrypted before the existing database is deleted; a missing or
+                // corrupt file ends the application with the database left as it was.
+                if (_cKey.DecryptFile(_openfilepath, _filepathtemp, "<RESTORE_KEY>") == false)
+                {
+                    return;
+                }
                 logdb.DeleteDB();
-                _cKey.DecryptFile(_openfilepath, _filepathtemp, "<RESTORE_KEY>");
                 logdb.RestoreDB(_filepathtemp);
 
             }   

@@ -186,23 +186,38 @@ namespace AnalysisMD.Tests
             Assert.True(File.Exists("/tmp/maintenance.mdbak"));
             Assert.Equal(25, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存前"));
             Assert.Equal(0, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存後"));
+
+            // a restore from a cut-short copy of the save ends the program with the database as it was
+            psi.EnvironmentVariables["MAINTENANCE_RESTORE"] = "cut";
+            using (Process p = Process.Start(psi)) Assert.True(p.WaitForExit(180000));
+            Assert.Equal(25, MenuWindow.Count("SELECT COUNT(*) FROM 操作履歴 WHERE 操作内容 = @p0", "保存前"));
         }
 
         static void SaveAndRestore()
         {
-            const string file = "/tmp/maintenance.mdbak";
-            File.Delete(file);
-            var menu = new MenuWindow();
+            string file = "/tmp/maintenance.mdbak";
+            bool cut = Environment.GetEnvironmentVariable("MAINTENANCE_RESTORE") == "cut";
+            if (cut)
+            {
+                File.WriteAllBytes("/tmp/maintenance-cut.mdbak", File.ReadAllBytes(file).Take(1000).ToArray());
+                file = "/tmp/maintenance-cut.mdbak";
+            }
+            else
+                File.Delete(file);
+            var menu = new MenuWindow(!cut);
             AppDomain.CurrentDomain.ProcessExit += (s, e) => menu.Receiver.Dispose();
-            using (LogDataDb db = new LogDataDb())
-                for (int i = 0; i < 25; i++) db.InsertOperationHistory("t", "t", "t", "保存前");
-            var save = Open<frmManualSaveDB>(menu, "SQLServerDb手動保存ToolStripMenuItem_Click");
-            menu.Form.BeginInvoke((MethodInvoker)((Button)F(save, "btnBrowse")).PerformClick);
-            Choose(menu, file);
-            Assert.True(menu.Until(() => ((Control)F(save, "txtPath")).Text == file));
-            Press(menu, save, "btnSave");
-            Assert.Equal("保存しました", Text(menu, save, "lblStatus"));
-            using (LogDataDb db = new LogDataDb()) db.InsertOperationHistory("t", "t", "t", "保存後");
+            if (!cut)
+            {
+                using (LogDataDb db = new LogDataDb())
+                    for (int i = 0; i < 25; i++) db.InsertOperationHistory("t", "t", "t", "保存前");
+                var save = Open<frmManualSaveDB>(menu, "SQLServerDb手動保存ToolStripMenuItem_Click");
+                menu.Form.BeginInvoke((MethodInvoker)((Button)F(save, "btnBrowse")).PerformClick);
+                Choose(menu, file);
+                Assert.True(menu.Until(() => ((Control)F(save, "txtPath")).Text == file));
+                Press(menu, save, "btnSave");
+                Assert.Equal("保存しました", Text(menu, save, "lblStatus"));
+                using (LogDataDb db = new LogDataDb()) db.InsertOperationHistory("t", "t", "t", "保存後");
+            }
 
             menu.Click("dBを復元してソフトを閉じるToolStripMenuItem_Click");
             Assert.NotNull(menu.Answer("Yes"));
