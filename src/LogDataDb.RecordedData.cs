@@ -740,9 +740,10 @@ namespace AnalysisMD
                 }
                 catch (Exception ex)
                 {
-                    // A line that fails to parse stops the reading. Rows read before it are still
+                    // A line that fails to parse ends the import with 0, and no row of the file is
                     // imported.
                     this.m_debug.DebugLog(ex);
+                    return 0;
                 }
                 finally
                 {

@@ -216,6 +216,14 @@ namespace AnalysisMD.Tests
             Assert.Equal(60, t.LogData.LastSampling.TotalSec);
             Assert.Equal(t0.AddMinutes(4), t.LogData.LossStartDate);
             Assert.Equal(t0.AddMinutes(4), t.LogData.LossEnddate);
+
+            // a merge file whose second record does not parse (its unit holds a comma) is not counted as imported
+            string dir = Path.Combine(Path.GetTempPath(), "import-unparsed");
+            Directory.CreateDirectory(dir);
+            File.WriteAllLines(dir + "/temp.csv", new[] { "日付,送信器ID,CH1,単位1,CH2,単位2,収録間隔",
+                t0 + ",513,20.5,℃,,,60", t0.AddMinutes(1) + ",513,21,mg,L,,,60" }, System.Text.Encoding.GetEncoding("Shift_JIS"));
+            using (LogDataDb db = new LogDataDb())
+                Assert.Equal(0, db.InsertImportTable(new DataBaseData { p_ImportExportpath = dir }, new PCData()));
         }
 
         [Fact]
