@@ -339,12 +339,13 @@ namespace AnalysisMD
                 catch(Exception ep)
                 {
                     m_debug.DebugLog(ep);
+                    return;
                 }
                 finally
                 {
-                    // This runs even after an early return on a communication error, so the form
-                    // is re-enabled and the save/undo items are turned off in every case. The
-                    // success message below is skipped only when an exception escapes.
+                    // This runs even after an early return on a communication error or an
+                    // exception, so the form is re-enabled and the save/undo items are turned off
+                    // in every case. The success message below is shown only when nothing failed.
                     ThreadingMonitorExit();
                     Cursor.Current = Cursors.Default;
                     this.Enabled = true;
