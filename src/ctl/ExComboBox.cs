@@ -321,6 +321,19 @@ namespace AnalysisMD.ctl
             this.SelectedText = pasttext.Substring(0, len);
         }
 
+        /// <summary>
+        /// Ctrl+V と Shift+Insert の貼り付けを OnPaste で行います
+        /// </summary>
+        protected override bool ProcessCmdKey(ref System.Windows.Forms.Message msg, Keys keyData)
+        {
+            if (keyData == (Keys.Control | Keys.V) || keyData == (Keys.Shift | Keys.Insert))
+            {
+                OnPaste(EventArgs.Empty);
+                return true;
+            }
+            return base.ProcessCmdKey(ref msg, keyData);
+        }
+
         private void ComboBoxEx_SelectedValueChanged(object sender, EventArgs e)
         {
             // Listeners receive a null sender and null arguments from this path.
