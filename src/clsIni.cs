@@ -42,7 +42,7 @@ public class clsIni
                                                        string lpFileName);
 
     // .iniファイルから数値を読込むAPIのインポート
-    [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfile", CharSet = CharSet.Auto)]
+    [DllImport("KERNEL32.DLL", EntryPoint = "GetPrivateProfileInt", CharSet = CharSet.Auto)]
     public static extern int GetPrivateProfile(string lpAppName,
                                                 string lpKeyName,
                                                 int nDefault,
