@@ -369,7 +369,7 @@ public class clsGraphic
         DashStyle _ds_sk = DashStyle.Solid;
         LineCap _LineCap_sk = LineCap.Flat;
         float _LinePattern_sk = 0.1f;
-        Pen _myPen_sk = new Pen(Color.Black, _LinePattern_sk);
+        Pen _myPen_sk = new Pen(_cl, _LinePattern_sk);
         LinePixcel(_x1, _y1, _x2, _y2, _cl, _LineWidth_sk, _ds_sk, _LineCap_sk, _LinePattern_sk, _myPen_sk);
     }
     public void LinePixcel(float _x1, float _y1, float _x2, float _y2, Color _cl, float _LineWidth, DashStyle _ds, LineCap _LineCap, float _LinePattern)
@@ -382,13 +382,17 @@ public class clsGraphic
     /// </summary>
     public void LinePixcel(float _x1, float _y1, float _x2, float _y2, Color _cl, float _LineWidth, DashStyle _ds, LineCap _LineCap, float _LinePattern, Pen _myPen)
     {
-        Pen _mypen_sk = new Pen(_cl);
-        _mypen_sk.DashStyle = DashStyle.Dash;
-        _mypen_sk.StartCap = LineCap.Flat;
-        _mypen_sk.EndCap = LineCap.Flat;
-        _mypen_sk.Width = 0.01f;
-        if (_mypen_sk.DashStyle != DashStyle.Solid)
-            _mypen_sk.DashPattern = new float[] { _LinePattern, _LinePattern };
+        Pen _mypen_sk = _myPen;
+        if (_mypen_sk == null)
+        {
+            _mypen_sk = new Pen(_cl);
+            _mypen_sk.DashStyle = _ds;
+            _mypen_sk.StartCap = _LineCap;
+            _mypen_sk.EndCap = _LineCap;
+            _mypen_sk.Width = _LineWidth;
+            if (_mypen_sk.DashStyle != DashStyle.Solid)
+                _mypen_sk.DashPattern = new float[] { _LinePattern, _LinePattern };
+        }
         _g.DrawLine(_mypen_sk, _x1, _y1, _x2, _y2);
     }
     /// <summary>
